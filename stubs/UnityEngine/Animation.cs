@@ -1,4 +1,6 @@
-// Stand-in for UnityEngine.Animation (Unity engine): named clips of a nominal length; Play keeps isPlaying true for that long (scaled time).
+// Stand-in for UnityEngine.Animation (Unity engine): named clips of a nominal length; Play keeps isPlaying true for that long (scaled time)
+// and moves the transform along a clip's position curves where a scene gave it some (AnimationClip.SetCurve).
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,10 +10,22 @@ namespace UnityEngine
         [SerializeField]
         private float m_Length = 1f;
 
+        internal readonly List<KeyValuePair<string, AnimationCurve>> positionCurves = new List<KeyValuePair<string, AnimationCurve>>();
+
         public float length
         {
             get { return m_Length; }
             set { m_Length = value; }
+        }
+
+        // Only the transform's own localPosition.x/y/z are animated here; the clip lasts until its last key.
+        public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve)
+        {
+            positionCurves.Add(new KeyValuePair<string, AnimationCurve>(propertyName, curve));
+            foreach (Keyframe key in curve.keys)
+            {
+                m_Length = Mathf.Max(m_Length, key.time);
+            }
         }
     }
 
@@ -76,7 +90,32 @@ namespace UnityEngine
             }
             playing = clip;
             playStart = Time.time;
+            Sample();
             return true;
+        }
+
+        private void Update()
+        {
+            if (playing != null)
+            {
+                Sample();
+                if (!isPlaying)
+                {
+                    playing = null;
+                }
+            }
+        }
+
+        private void Sample()
+        {
+            float t = Mathf.Min(Time.time - playStart, playing.length);
+            foreach (KeyValuePair<string, AnimationCurve> curve in playing.positionCurves)
+            {
+                Vector3 p = transform.localPosition;
+                float value = curve.Value.Evaluate(t);
+                transform.localPosition = curve.Key == "localPosition.x" ? new Vector3(value, p.y, p.z)
+                    : curve.Key == "localPosition.y" ? new Vector3(p.x, value, p.z) : new Vector3(p.x, p.y, value);
+            }
         }
     }
 }

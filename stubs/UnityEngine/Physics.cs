@@ -106,13 +106,15 @@ namespace UnityEngine
     {
         private static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
+        // As in Unity, a collider that holds the ray's origin is not hit.
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = new RaycastHit();
             float best = float.MaxValue;
             foreach (Collider c in LiveColliders())
             {
-                if (c.bounds.IntersectRay(ray, out float distance) && distance <= maxDistance && distance < best)
+                Bounds b = c.bounds;
+                if (!b.Contains(ray.origin) && b.IntersectRay(ray, out float distance) && distance <= maxDistance && distance < best)
                 {
                     best = distance;
                     hitInfo = new RaycastHit { collider = c, distance = distance };

@@ -228,7 +228,7 @@ namespace UnityEngine
                 startedAny = false;
                 foreach (Behaviour b in behaviours.ToArray())
                 {
-                    if (b is MonoBehaviour && b.awoken && !b.started && b.enabled && !b.destroyed && b.gameObject.Live)
+                    if (b.awoken && !b.started && b.enabled && !b.destroyed && b.gameObject.Live)
                     {
                         b.started = true;
                         startedAny = true;

@@ -1,0 +1,7 @@
+public enum AnimationToPoint
+{
+    Walk,
+    Climb,
+    Idle,
+    Jump
+}

@@ -1,0 +1,8 @@
+public enum Element
+{
+    Fire,
+    Ice,
+    Electric,
+    Magical,
+    Physical
+}

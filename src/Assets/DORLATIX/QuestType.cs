@@ -1,0 +1,7 @@
+public enum QuestType
+{
+    Capture,
+    Rescue,
+    Artifact,
+    Treasure
+}

@@ -1,0 +1,8 @@
+public enum InvestmentResult
+{
+    HugeSuccess,
+    BetterThanExpected,
+    ExactlyAsPlanned,
+    NotSoWell,
+    TotalDisaster
+}

@@ -1,0 +1,6 @@
+public enum TutorialState
+{
+    None,
+    FullRestriction,
+    AllowDeath
+}

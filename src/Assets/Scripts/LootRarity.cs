@@ -1,0 +1,8 @@
+public enum LootRarity
+{
+    Common,
+    Uncommon,
+    Rare,
+    Epic,
+    Relic
+}

@@ -1,0 +1,7 @@
+public enum EnchantType
+{
+    Power,
+    Magic,
+    Life,
+    Iron
+}

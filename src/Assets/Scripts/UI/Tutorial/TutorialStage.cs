@@ -1,0 +1,5 @@
+public static class TutorialStage
+{
+    // The first tutorial: entering a dungeon from the Helm.
+    public const int ENDLESS = 1;
+}

@@ -1,0 +1,5 @@
+using System.Collections.Generic;
+
+public class eeQueue<T> : Queue<T>
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class VersionPrefab : MonoBehaviour
+{
+    public int versionMajor;
+    public int versionMinor;
+    public int BuildNumber;
+}

@@ -1,0 +1,10 @@
+public enum AttackSource
+{
+    Sword,
+    Staff,
+    SwordTile,
+    StaffTile,
+    ArrowSpell,
+    Fireball,
+    ShellReflect
+}

@@ -1,0 +1,6 @@
+public enum ReactionType
+{
+    None,
+    Punch,
+    Rotate
+}

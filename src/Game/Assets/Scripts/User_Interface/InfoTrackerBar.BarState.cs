@@ -1,0 +1,9 @@
+public partial class InfoTrackerBar
+{
+    private enum BarState
+    {
+        Unavailable,
+        Filling,
+        Resetting
+    }
+}

@@ -1,0 +1,13 @@
+public enum TileType
+{
+    None,
+    Sword,
+    Staff,
+    Key,
+    Shield,
+    Crate,
+    Power,
+    Thought,
+    Special,
+    Wild
+}

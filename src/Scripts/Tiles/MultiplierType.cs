@@ -1,0 +1,7 @@
+public enum MultiplierType
+{
+    None,
+    One,
+    Double,
+    Triple
+}

@@ -1,0 +1,7 @@
+public enum CurrencyType
+{
+    Gold,
+    Dust,
+    Power,
+    Thought
+}

@@ -1,0 +1,7 @@
+public enum CounterDisplayType
+{
+    Integer,
+    Percent,
+    Time,
+    Distance
+}

@@ -1,0 +1,6 @@
+public enum SegmentUpdateState
+{
+    RunningToNextSegment,
+    EnteredSafeZone,
+    ViewingNextZoneInfo
+}
