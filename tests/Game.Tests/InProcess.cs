@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -14,5 +15,29 @@ public static class InProcess
     public static void Load(Action build)
     {
         PlayerLoop.Boot(PlayerLoop.AddScene("Test", build));
+    }
+
+    // Starts the game's data and player on a data folder as the scenes' Coordinator does: a LoadPackage (Repository and
+    // SaveGameManager) and the Filter, with the player loaded from the newest save or fresh.
+    public static Repository StartGame(string dataFolder)
+    {
+        Application.persistentDataPath = dataFolder;
+        foreach (ThePlayer old in UnityEngine.Object.FindObjectsOfType<ThePlayer>())
+        {
+            UnityEngine.Object.DestroyImmediate(old.gameObject);
+        }
+        ThePlayer.Initialised = false;
+        Load(() =>
+        {
+            UnityEngine.Object.Instantiate(Prefabs.LoadPackage);
+            new GameObject("Filter").AddComponent<Filter>();
+        });
+        new GameObject("Coordinator").AddComponent<Coordinator>().Coordinate();
+        return Repository.Get();
+    }
+
+    public static string NewFolder()
+    {
+        return Directory.CreateTempSubdirectory("ark-test-").FullName;
     }
 }
