@@ -145,7 +145,7 @@ public static class Program
         foreach (TextMeshPro text in UnityEngine.Object.FindObjectsOfType<TextMeshPro>())
         {
             Renderer renderer = text.GetComponent<Renderer>();
-            if ((renderer == null || renderer.enabled) && text.color.a > 0f)
+            if ((renderer == null || renderer.enabled) && text.color.a > 0f && text.text != "")
             {
                 Console.WriteLine(text.name + ": " + text.text.Replace("\n", "\\n"));
             }

@@ -65,11 +65,15 @@ public static class OverworldScene
         loader.FarBankParallax.xDampFactor = 0.2f;
         loader.RiverParallax.xDampFactor = 0.1f;
 
+        // The title menu is the landscape start; portrait shows its logo instead.
         Transform title = Build.Child(t, "Title", 0f, 17.46f, -20f).transform;
+        title.gameObject.AddComponent<OrientationSmasher>().ElementOrientationIsPortrait = false;
+        Transform portraitTitle = Build.Child(t, "PortraitTitle", 0f, 17.46f, -20f).transform;
+        portraitTitle.gameObject.AddComponent<OrientationSmasher>().ElementOrientationIsPortrait = true;
         loader.LandscapeYMBAB = Build.Text(title, "LandscapeYMBAB", "You Must Build A Boat", 0f, 2.4f);
-        loader.PortraitYMBAB = Build.Text(title, "PortraitYMBAB", "You Must Build A Boat", 0f, 2.4f);
-        loader.PortraitLogo = Build.Sprite(title, "PortraitLogo", "Logo", 0f, 1.2f);
-        loader.StartButton = Build.Button(title, "StartButton", "Begin", 0f, 0.6f);
+        loader.PortraitYMBAB = Build.Text(portraitTitle, "PortraitYMBAB", "You Must Build A Boat", 0f, 2.4f);
+        loader.PortraitLogo = Build.Sprite(portraitTitle, "PortraitLogo", "Logo", 0f, 1.2f);
+        loader.StartButton = Build.Button(title, "StartButton", "", 0f, 0.6f);
         loader.LoadButton = Build.Button(title, "LoadButton", "Load", -2f, -0.2f);
         loader.NewButton = Build.Button(title, "NewButton", "New", 0f, -0.2f);
         loader.SettingsButton = Build.Button(title, "TitleSettingsButton", "Settings", 2f, -0.2f);

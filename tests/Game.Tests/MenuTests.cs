@@ -1,0 +1,84 @@
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json;
+using Xunit;
+
+public class MenuTests
+{
+    [Fact]
+    public void NewOnTheTitleWritesAFreshSaveOnConfirmAndCancelChangesNothing()
+    {
+        using var host = new HostProcess();
+        PlayerData old = Saves.Write(host.DataFolder, d => d.CurrentGold = 321);
+        string cancelled = host.Run("wait 1; tap NewButton; wait 0.5; show; tap CancelQuit; wait 1; show");
+        Assert.Contains("ConfirmerHeader: New Game", cancelled);
+        Assert.Contains("ConfirmerWords: Start New Game?", cancelled);
+        Assert.Single(host.Saves);
+
+        string confirmed = host.Run("wait 1; tap NewButton; wait 0.5; tap ConfirmQuit; wait 3; show");
+        PlayerData fresh = Saves.Newest(host.DataFolder);
+        Assert.Equal(2, host.Saves.Length);
+        Assert.NotEqual(old.id, fresh.id);
+        Assert.Equal(50, fresh.CurrentGold);
+        Assert.Contains("DestroyingLoadPackage", host.Log);
+        Assert.Contains("scene: Overworld", confirmed);
+    }
+
+    [Fact]
+    public void LoadListsTheOtherSavesAndReloadsIntoTheChosenOne()
+    {
+        using var host = new HostProcess();
+        Saves.Write(host.DataFolder, d => { d.CurrentGold = 777; d.completedQuests[1] = true; d.CurrentAceLevel = 3; });
+        Saves.Write(host.DataFolder);
+        string output = host.Run("wait 1; tap LoadButton; wait 0.5; show; tap SaveGameQuests; wait 0.2; tap DoLoadButton; wait 3; tap StartButton; wait 5; show");
+
+        Assert.Contains("SaveGameQuests: Quests Complete : 1", output);
+        Assert.Contains("SaveGameAceLevel: Ace Level : 3", output);
+        Assert.Contains("CurrentGameQuests: Quests Complete : 0", output);
+        Assert.Contains("GoldText: 777", output);
+    }
+
+    [Fact]
+    public void StartNewFromTheLoadScreenStartsAFreshGameInPortrait()
+    {
+        using var host = new HostProcess();
+        PlayerData old = Saves.Write(host.DataFolder, d => d.CurrentGold = 321);
+        string output = host.Run("wait 6; tap SettingsButton; wait 0.5; tap SettingsLoadButton; wait 0.5; show; tap StartNewTappable; wait 3", portrait: true);
+
+        Assert.Contains("SettingsLoadButtonText: Change Profile", output);
+        Assert.Contains("StartNewText: Start New Game", output);
+        PlayerData fresh = Saves.Newest(host.DataFolder);
+        Assert.NotEqual(old.id, fresh.id);
+        Assert.Equal(50, fresh.CurrentGold);
+    }
+
+    [Fact]
+    public void QuitOnTheTitleAndQuitToDesktopEndTheHost()
+    {
+        using var host = new HostProcess();
+        Saves.Write(host.DataFolder);
+        Assert.DoesNotContain("scene:", host.Run("wait 1; tap QuitButton; show"));
+
+        string output = host.Run("wait 1; tap StartButton; wait 5; key Escape; wait 0.5; tap QuitToDesktopButton; wait 0.2; show; tap ConfirmQuit; show");
+        Assert.Single(output.Split('\n'), l => l.StartsWith("scene:"));
+        Assert.Contains("ConfirmQuitText: Quit", output);
+        Assert.True(Saves.Newest(host.DataFolder).SceneTimes.ContainsKey(1));
+    }
+
+    [Fact]
+    public void SettingsSlidersChangeTheVolumesAndClosingSavesThemForTheNextStart()
+    {
+        using var host = new HostProcess();
+        Saves.Write(host.DataFolder);
+        string output = host.Run("wait 1; tap StartButton; wait 5; key Escape; wait 0.5; show; tap SoundTab; drag MusicSliderThumb -1 0; drag SoundSliderThumb -0.5 0; tap SettingsCloseButton; wait 1; show");
+        Assert.Contains("VersionText: 1.0.0", output);
+        Assert.Single(output.Split('\n'), l => l.StartsWith("VersionText"));
+        GameSettings settings = JsonConvert.DeserializeObject<GameSettings>(File.ReadAllText(Path.Combine(host.DataFolder, "settings", "settings.dat")));
+        Assert.Equal(0.2f, settings.MusicVolume, 3);
+        Assert.Equal(0.75f, settings.SoundVolume, 3);
+
+        host.Run("wait 1; tap StartButton; wait 5; key Escape; wait 0.5; tap SettingsCloseButton; wait 1");
+        settings = JsonConvert.DeserializeObject<GameSettings>(File.ReadAllText(Path.Combine(host.DataFolder, "settings", "settings.dat")));
+        Assert.Equal(0.2f, settings.MusicVolume, 3);
+    }
+}
