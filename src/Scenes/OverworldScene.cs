@@ -39,7 +39,8 @@ public static class OverworldScene
         TMPro.TextMeshPro puncher = Build.Text(cameraParent, "Puncher", "", 0f, 1f, 480f);
         puncher.tag = "Puncher";
         puncher.GetComponent<Renderer>().enabled = false;
-        new GameObject("MainWind");
+        Build.Particles(null, "MainWind");
+        new GameObject("SaveImporter").AddComponent<SaveImporter>();
 
         SharedScene.BuildInitialiser();
     }
@@ -105,6 +106,7 @@ public static class OverworldScene
         dsg.PreviousDungeonButton = Build.Button(t, "PreviousDungeonButton", "Previous", -3.5f, 2.6f);
         Build.Animation(dsg.NextDungeonButton.tappable.gameObject, "BumpAndGo");
         Build.Animation(dsg.PreviousDungeonButton.tappable.gameObject, "BumpAndGo");
+        dsg.ConfirmerPrefab = Prefabs.GoConfirmer;
 
         DungeonHeader header = dsg.dungeonHeader = Build.Add<DungeonHeader>(t, "DungeonHeader", 0f, 1.6f);
         header.qualityCounter = Counter(header.transform, "Quality", -2f);

@@ -5,7 +5,14 @@ using System.IO;
 // Runs the built host as a child process on a data folder, feeds it commands and returns what it prints.
 public sealed class HostProcess : IDisposable
 {
-    public readonly string DataFolder = Directory.CreateTempSubdirectory("ark-test-").FullName;
+    private readonly string root = Directory.CreateTempSubdirectory("ark-test-").FullName;
+    public readonly string DataFolder;
+
+    // The data folder is a fresh temporary folder, or a folder of that name inside one (the game looks beside it for other games' files).
+    public HostProcess(string dataFolderName = null)
+    {
+        DataFolder = dataFolderName == null ? root : Directory.CreateDirectory(Path.Combine(root, dataFolderName)).FullName;
+    }
 
     public string Run(string commands, bool portrait = false)
     {
@@ -46,6 +53,6 @@ public sealed class HostProcess : IDisposable
 
     public void Dispose()
     {
-        Directory.Delete(DataFolder, true);
+        Directory.Delete(root, true);
     }
 }

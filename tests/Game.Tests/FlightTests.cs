@@ -1,0 +1,34 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+// The end of the game: at dock 10 with East Wind done the Helm's Next offers the flight; the wind is tapped up, the credits roll to the very end,
+// whose Rewind reloads the ark.
+public class FlightTests
+{
+    [Fact]
+    public void HelmNextAtTheLastDockTakesFlightThroughTheCredits()
+    {
+        using var host = new HostProcess();
+        TestSave.Write(host, new JObject
+        {
+            ["CurrentlyDockedAt"] = 10,
+            ["DungeonsUnlocked"] = new JArray("Pyramid", "Thicket", "Jail", "Clockwork Ruins", "Sewers", "Hell", "Pagoda", "Vault", "Mage Tower", "Gallery"),
+            ["completedQuests"] = new JObject(Enumerable.Range(1, 82).Select(i => new JProperty(i.ToString(), true))),
+            ["tutorialsViewed"] = TestSave.TutorialsDone(14),
+            ["recruitedMobs"] = new JObject { ["Skeleton"] = true, ["Zombie"] = true },
+        });
+        string wind = string.Concat(Enumerable.Repeat("; tap WindButton", 120));
+        string output = host.Run("wait 1; tap StartButton; wait 6; tap Character; wait 3; tap Helm; wait 4; tap NextDungeonButton; wait 1; show; tap ConfirmGo; wait 90"
+            + wind + "; wait 85; show; tap RewindButton; wait 6; show");
+        string rewound = output.Substring(output.LastIndexOf("scene: "));
+
+        Assert.Contains("ConfirmGoText: Go", output);
+        Assert.Contains("CongratsLine: Congratulations", output);
+        Assert.Contains("EndingLine: You recruited 2 Monsters", output);
+        Assert.True((bool)TestSave.Latest(host)["HasTookFlight"]);
+        // Rewound to the ark, whose Helm now browses the dungeons both ways.
+        Assert.Contains("PreviousDungeonButtonText: Previous", rewound);
+        Assert.DoesNotContain("EndingLine", rewound);
+    }
+}

@@ -1,0 +1,41 @@
+using System.IO;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+// A save of "10,000,000" (imp.dat in its data folder, beside this game's "_ymbab" one) is joined into the player's BestImportData at the start:
+// the best of both is kept; an empty file changes nothing.
+public class ImportTests
+{
+    [Theory]
+    [InlineData("12000000]7]3600]AR]no]DP]900ZZZ4000]EX]no]NP]no", 12000000, 9)]
+    [InlineData("", 5000000, 9)]
+    public void TenMillionSaveJoinsTheBestImportData(string imported, int bestScore, int bestAce)
+    {
+        using var host = new HostProcess("_ymbab");
+        TestSave.Write(host, new JObject
+        {
+            ["tutorialsViewed"] = TestSave.TutorialsDone(14),
+            ["BestImportData"] = new JObject { ["Initialised"] = true, ["BestAllTimeScore"] = 5000000, ["BestAceLevel"] = 9, ["BestTime"] = "02:00:00", ["DidExcalibur"] = false },
+        });
+        string tenMillion = Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(host.DataFolder), "10000000")).FullName;
+        File.WriteAllText(Path.Combine(tenMillion, "imp.dat"), Xor(imported, "Bob rode into town on a horse"));
+
+        host.Run("wait 1");
+
+        JToken best = TestSave.Latest(host)["BestImportData"];
+        Assert.Equal(bestScore, (int)best["BestAllTimeScore"]);
+        Assert.Equal(bestAce, (int)best["BestAceLevel"]);
+        Assert.Equal(imported != "", (bool)best["DidExcalibur"]);
+    }
+
+    private static string Xor(string text, string key)
+    {
+        StringBuilder result = new StringBuilder();
+        for (int i = 0; i < text.Length; i++)
+        {
+            result.Append((char)(text[i] ^ key[i % key.Length]));
+        }
+        return result.ToString();
+    }
+}
