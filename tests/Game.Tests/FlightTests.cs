@@ -1,5 +1,4 @@
 using System.Linq;
-using Newtonsoft.Json.Linq;
 using Xunit;
 
 // The end of the game: at dock 10 with East Wind done the Helm's Next offers the flight; the wind is tapped up, the credits roll to the very end,
@@ -10,13 +9,14 @@ public class FlightTests
     public void HelmNextAtTheLastDockTakesFlightThroughTheCredits()
     {
         using var host = new HostProcess();
-        TestSave.Write(host, new JObject
+        Saves.Write(host.DataFolder, d =>
         {
-            ["CurrentlyDockedAt"] = 10,
-            ["DungeonsUnlocked"] = new JArray("Pyramid", "Thicket", "Jail", "Clockwork Ruins", "Sewers", "Hell", "Pagoda", "Vault", "Mage Tower", "Gallery"),
-            ["completedQuests"] = new JObject(Enumerable.Range(1, 82).Select(i => new JProperty(i.ToString(), true))),
-            ["tutorialsViewed"] = TestSave.TutorialsDone(14),
-            ["recruitedMobs"] = new JObject { ["Skeleton"] = true, ["Zombie"] = true },
+            d.CurrentlyDockedAt = 10;
+            d.DungeonsUnlocked.AddRange(new[] { "Thicket", "Jail", "Clockwork Ruins", "Sewers", "Hell", "Pagoda", "Vault", "Mage Tower", "Gallery" });
+            for (int i = 1; i <= 82; i++)
+            {
+                d.completedQuests[i] = true;
+            }
         });
         string wind = string.Concat(Enumerable.Repeat("; tap WindButton", 120));
         string output = host.Run("wait 1; tap StartButton; wait 6; tap Character; wait 3; tap Helm; wait 4; tap NextDungeonButton; wait 1; show; tap ConfirmGo; wait 90"
@@ -26,7 +26,7 @@ public class FlightTests
         Assert.Contains("ConfirmGoText: Go", output);
         Assert.Contains("CongratsLine: Congratulations", output);
         Assert.Contains("EndingLine: You recruited 2 Monsters", output);
-        Assert.True((bool)TestSave.Latest(host)["HasTookFlight"]);
+        Assert.True(Saves.Newest(host.DataFolder).HasTookFlight);
         // Rewound to the ark, whose Helm now browses the dungeons both ways.
         Assert.Contains("PreviousDungeonButtonText: Previous", rewound);
         Assert.DoesNotContain("EndingLine", rewound);

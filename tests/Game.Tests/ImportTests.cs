@@ -1,6 +1,5 @@
 using System.IO;
 using System.Text;
-using Newtonsoft.Json.Linq;
 using Xunit;
 
 // A save of "10,000,000" (imp.dat in its data folder, beside this game's "_ymbab" one) is joined into the player's BestImportData at the start:
@@ -13,20 +12,22 @@ public class ImportTests
     public void TenMillionSaveJoinsTheBestImportData(string imported, int bestScore, int bestAce)
     {
         using var host = new HostProcess("_ymbab");
-        TestSave.Write(host, new JObject
+        Saves.Write(host.DataFolder, d => d.BestImportData = new TenMillionImportData
         {
-            ["tutorialsViewed"] = TestSave.TutorialsDone(14),
-            ["BestImportData"] = new JObject { ["Initialised"] = true, ["BestAllTimeScore"] = 5000000, ["BestAceLevel"] = 9, ["BestTime"] = "02:00:00", ["DidExcalibur"] = false },
+            Initialised = true,
+            BestAllTimeScore = 5000000,
+            BestAceLevel = 9,
+            BestTime = System.TimeSpan.FromHours(2),
         });
         string tenMillion = Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(host.DataFolder), "10000000")).FullName;
         File.WriteAllText(Path.Combine(tenMillion, "imp.dat"), Xor(imported, "Bob rode into town on a horse"));
 
         host.Run("wait 1");
 
-        JToken best = TestSave.Latest(host)["BestImportData"];
-        Assert.Equal(bestScore, (int)best["BestAllTimeScore"]);
-        Assert.Equal(bestAce, (int)best["BestAceLevel"]);
-        Assert.Equal(imported != "", (bool)best["DidExcalibur"]);
+        TenMillionImportData best = Saves.Newest(host.DataFolder).BestImportData;
+        Assert.Equal(bestScore, best.BestAllTimeScore);
+        Assert.Equal(bestAce, best.BestAceLevel);
+        Assert.Equal(imported != "", best.DidExcalibur);
     }
 
     private static string Xor(string text, string key)

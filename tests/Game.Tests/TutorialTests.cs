@@ -1,4 +1,3 @@
-using Newtonsoft.Json.Linq;
 using Xunit;
 
 // Tutorials of the Overworld (those of the DungeonRun wait for its scene): the sayers say their lines and the save marks them done.
@@ -18,9 +17,9 @@ public class TutorialTests
         Assert.Contains("ZombieSays: We can't cross the ocean in this thing", output);
         Assert.Contains("QuestTitle: A Single Step", output);
         Assert.Contains("SkeletonSays: Let's go on a run to find some crew", output);
-        JToken tutorials = TestSave.Latest(host)["tutorialsViewed"];
-        Assert.True((bool)tutorials["7"]);
-        Assert.True((bool)tutorials["1"]);
+        PlayerData saved = Saves.Newest(host.DataFolder);
+        Assert.True(saved.tutorialsViewed[7]);
+        Assert.True(saved.tutorialsViewed[1]);
     }
 
     // Back from the first run: the Helm holds Start Run until two quests are shown (tutorial 10), then marks it done.
@@ -28,12 +27,16 @@ public class TutorialTests
     public void SecondHelmVisitWantsTwoQuestsBeforeTheRun()
     {
         using var host = new HostProcess();
-        TestSave.Write(host, new JObject { ["completedQuests"] = new JObject { ["1"] = true }, ["tutorialsViewed"] = TestSave.TutorialsDone(7) });
+        Saves.Write(host.DataFolder, d =>
+        {
+            d.completedQuests[1] = true;
+            d.tutorialsViewed.Remove(10);
+        });
         string[] shows = host.Run("wait 1; tap StartButton; wait 6; tap Character; wait 3; tap Helm; wait 3; tap StartRunButton; wait 2; show; "
             + "tap AddQuestButton; wait 1; tap AddQuestButton; wait 1; tap StartRunButton; wait 3; show").Split("scene: ");
 
         Assert.StartsWith("Overworld", shows[1]);
         Assert.StartsWith("DungeonRun", shows[2]);
-        Assert.True((bool)TestSave.Latest(host)["tutorialsViewed"]["10"]);
+        Assert.True(Saves.Newest(host.DataFolder).tutorialsViewed[10]);
     }
 }
