@@ -127,7 +127,13 @@ public static class Program
         }
         Collider collider = target.GetComponent<Collider>();
         Vector3 at = collider != null ? collider.bounds.center : target.transform.position;
-        FingerGestures.Down(Camera.main.WorldToScreenPoint(at));
+        Vector3 screen = Camera.main.WorldToScreenPoint(at);
+        if (screen.x < 0f || screen.x > Screen.width || screen.y < 0f || screen.y > Screen.height)
+        {
+            Console.WriteLine(name + " is off screen");
+            return;
+        }
+        FingerGestures.Down(screen);
         PlayerLoop.Frame();
         rest();
         PlayerLoop.Frame();

@@ -95,14 +95,14 @@ public static class OverworldScene
         Transform t = dsg.transform;
         dsg.DungeonNameMesh = Build.Text(t, "DungeonName", "", 0f, 2.6f);
         dsg.AllQuestsMesh = Build.Text(t, "AllQuestsComplete", "All quests complete!", 0f, 2.1f);
-        dsg.BackButton = Build.Tappable(t, "BackButton", -3f, -2.6f);
+        dsg.BackButton = Build.Tappable(t, "BackButton", -3f, -2.2f);
         Build.Text(dsg.BackButton.transform, "BackButtonText", "Back");
-        dsg.StartRunButton = Build.Tappable(t, "StartRunButton", 2.5f, -2.6f, 0f, 1.6f, 0.5f);
+        dsg.StartRunButton = Build.Tappable(t, "StartRunButton", 2.5f, -2.2f, 0f, 1.6f, 0.5f);
         Build.Text(dsg.StartRunButton.transform, "StartRunButtonText", "Start Run");
-        dsg.AddQuestButton = Build.Tappable(t, "AddQuestButton", 0f, -2.6f, 0f, 1.6f, 0.5f);
+        dsg.AddQuestButton = Build.Tappable(t, "AddQuestButton", 0f, -2.2f, 0f, 1.6f, 0.5f);
         Build.Text(dsg.AddQuestButton.transform, "AddQuestButtonText", "Add Quest");
-        dsg.NextDungeonButton = Build.Button(t, "NextDungeonButton", "Next", 3.5f, 2.6f);
-        dsg.PreviousDungeonButton = Build.Button(t, "PreviousDungeonButton", "Previous", -3.5f, 2.6f);
+        dsg.NextDungeonButton = Build.Button(t, "NextDungeonButton", "Next", 3.5f, 2.2f);
+        dsg.PreviousDungeonButton = Build.Button(t, "PreviousDungeonButton", "Previous", -3.5f, 2.2f);
         Build.Animation(dsg.NextDungeonButton.tappable.gameObject, "BumpAndGo");
         Build.Animation(dsg.PreviousDungeonButton.tappable.gameObject, "BumpAndGo");
 
