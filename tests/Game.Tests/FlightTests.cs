@@ -26,7 +26,7 @@ public class FlightTests
         Assert.Contains("ConfirmGoText: Go", output);
         Assert.Contains("CongratsLine: Congratulations", output);
         Assert.Contains("EndingLine: You recruited 2 Monsters", output);
-        Assert.True(Saves.Newest(host.DataFolder).HasTookFlight);
+        Assert.True(Saves.Read(host).HasTookFlight);
         // Rewound to the ark, whose Helm now browses the dungeons both ways.
         Assert.Contains("PreviousDungeonButtonText: Previous", rewound);
         Assert.DoesNotContain("EndingLine", rewound);

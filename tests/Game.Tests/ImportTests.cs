@@ -24,7 +24,7 @@ public class ImportTests
 
         host.Run("wait 1");
 
-        TenMillionImportData best = Saves.Newest(host.DataFolder).BestImportData;
+        TenMillionImportData best = Saves.Read(host).BestImportData;
         Assert.Equal(bestScore, best.BestAllTimeScore);
         Assert.Equal(bestAce, best.BestAceLevel);
         Assert.Equal(imported != "", best.DidExcalibur);

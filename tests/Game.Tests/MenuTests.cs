@@ -12,14 +12,14 @@ public class MenuTests
         using var host = new HostProcess();
         string first = host.Run("wait 1; show; tap StartButton; wait 13; tap Character; wait 3; tap Helm; wait 12");
         Assert.Contains("StartButtonText: Begin", first);
-        PlayerData saved = Saves.Newest(host.DataFolder);
+        PlayerData saved = Saves.Read(host);
         Assert.True(saved.tutorialsViewed[7]);
 
         string second = host.Run("wait 1; show");
         Assert.Contains("StartButtonText: Begin", second);
         Assert.Single(host.Saves);
-        Assert.True(Saves.Newest(host.DataFolder).tutorialsViewed[7]);
-        Assert.Equal(saved.id, Saves.Newest(host.DataFolder).id);
+        Assert.True(Saves.Read(host).tutorialsViewed[7]);
+        Assert.Equal(saved.id, Saves.Read(host).id);
     }
 
     [Fact]
@@ -33,7 +33,7 @@ public class MenuTests
         Assert.Single(host.Saves);
 
         string confirmed = host.Run("wait 1; tap NewButton; wait 0.5; tap ConfirmQuit; wait 3; show");
-        PlayerData fresh = Saves.Newest(host.DataFolder);
+        PlayerData fresh = Saves.Read(host);
         Assert.Equal(2, host.Saves.Length);
         Assert.NotEqual(old.id, fresh.id);
         Assert.Equal(50, fresh.CurrentGold);
@@ -64,7 +64,7 @@ public class MenuTests
 
         Assert.Contains("SettingsLoadButtonText: Change Profile", output);
         Assert.Contains("StartNewText: Start New Game", output);
-        PlayerData fresh = Saves.Newest(host.DataFolder);
+        PlayerData fresh = Saves.Read(host);
         Assert.NotEqual(old.id, fresh.id);
         Assert.Equal(50, fresh.CurrentGold);
     }
@@ -79,7 +79,7 @@ public class MenuTests
         string output = host.Run("wait 1; tap StartButton; wait 5; key Escape; wait 0.5; tap QuitToDesktopButton; wait 0.2; show; tap ConfirmQuit; show");
         Assert.Single(output.Split('\n'), l => l.StartsWith("scene:"));
         Assert.Contains("ConfirmQuitText: Quit", output);
-        Assert.True(Saves.Newest(host.DataFolder).SceneTimes.ContainsKey(1));
+        Assert.True(Saves.Read(host).SceneTimes.ContainsKey(1));
     }
 
     [Fact]

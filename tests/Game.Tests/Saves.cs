@@ -1,17 +1,18 @@
 using System;
 using System.IO;
-using System.Linq;
 using Newtonsoft.Json;
 
-// Save files in a host's data folder, as the game writes them (JSON under save/<id>.sav; the newest one is loaded).
+// Save files for tests: a player past every tutorial (1..14), changed by the test, written as the newest save of the data folder.
 public static class Saves
 {
-    // A player past every tutorial, with what the test changes; written as the newest save.
+    // From the title of a saved game: Continue, wait for the camera to lower, wake the character.
+    public const string Wake = "wait 1; tap StartButton; wait 4; tap Character; wait 2; ";
+
     public static PlayerData Write(string dataFolder, Action<PlayerData> change = null)
     {
-        PlayerData data = new PlayerData { CurrentGold = 50, LastSaveTime = DateTime.Now };
-        data.capturedMobs["Skeleton"] = data.capturedMobs["Zombie"] = true;
-        data.recruitedMobs["Skeleton"] = data.recruitedMobs["Zombie"] = true;
+        PlayerData data = new PlayerData { LastSaveTime = DateTime.Now, CurrentGold = 50 };
+        data.capturedMobs["Skeleton"] = data.recruitedMobs["Skeleton"] = true;
+        data.capturedMobs["Zombie"] = data.recruitedMobs["Zombie"] = true;
         for (int i = 1; i <= 14; i++)
         {
             data.tutorialsViewed[i] = true;
@@ -22,10 +23,39 @@ public static class Saves
         return data;
     }
 
-    public static PlayerData Newest(string dataFolder)
+    // Marks quests done (e.g. a room's unlock quest).
+    public static void Complete(this PlayerData data, params int[] quests)
     {
-        return Directory.GetFiles(Path.Combine(dataFolder, "save"), "*.sav")
-            .Select(f => JsonConvert.DeserializeObject<PlayerData>(File.ReadAllText(f)))
-            .OrderByDescending(d => d.LastSaveTime).First();
+        foreach (int quest in quests)
+        {
+            data.completedQuests[quest] = true;
+        }
+    }
+
+    // The newest save the host wrote.
+    public static PlayerData Read(HostProcess host)
+    {
+        PlayerData newest = null;
+        foreach (string file in host.Saves)
+        {
+            PlayerData data = JsonConvert.DeserializeObject<PlayerData>(File.ReadAllText(file));
+            if (newest == null || data.LastSaveTime > newest.LastSaveTime)
+            {
+                newest = data;
+            }
+        }
+        return newest;
+    }
+
+    // The written player's save as the host left it (a reset may write another save first).
+    public static PlayerData Read(HostProcess host, PlayerData written)
+    {
+        return JsonConvert.DeserializeObject<PlayerData>(File.ReadAllText(Path.Combine(host.DataFolder, "save", written.id + ".sav")));
+    }
+
+    // What each `show` printed, in order (with the host's remarks up to the next show).
+    public static string[] Shows(string output)
+    {
+        return output.Split("scene: ")[1..];
     }
 }

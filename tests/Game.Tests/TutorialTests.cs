@@ -17,7 +17,7 @@ public class TutorialTests
         Assert.Contains("ZombieSays: We can't cross the ocean in this thing", output);
         Assert.Contains("QuestTitle: A Single Step", output);
         Assert.Contains("SkeletonSays: Let's go on a run to find some crew", output);
-        PlayerData saved = Saves.Newest(host.DataFolder);
+        PlayerData saved = Saves.Read(host);
         Assert.True(saved.tutorialsViewed[7]);
         Assert.True(saved.tutorialsViewed[1]);
     }
@@ -37,6 +37,6 @@ public class TutorialTests
 
         Assert.StartsWith("Overworld", shows[1]);
         Assert.StartsWith("DungeonRun", shows[2]);
-        Assert.True(Saves.Newest(host.DataFolder).tutorialsViewed[10]);
+        Assert.True(Saves.Read(host).tutorialsViewed[10]);
     }
 }
