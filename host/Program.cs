@@ -148,7 +148,9 @@ public static class Program
             tk2dCamera zoom = camera.GetComponent<tk2dCamera>();
             Console.WriteLine("camera: " + camera.transform.position + " zoom " + (zoom != null ? zoom.ZoomFactor : 1f).ToString("0.00", CultureInfo.InvariantCulture));
         }
-        foreach (TextMeshPro text in UnityEngine.Object.FindObjectsOfType<TextMeshPro>())
+        TextMeshPro[] texts = UnityEngine.Object.FindObjectsOfType<TextMeshPro>();
+        Array.Reverse(texts);
+        foreach (TextMeshPro text in texts)
         {
             Renderer renderer = text.GetComponent<Renderer>();
             if ((renderer == null || renderer.enabled) && text.color.a > 0f && text.text != "")

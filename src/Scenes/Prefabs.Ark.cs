@@ -37,7 +37,8 @@ public static partial class Prefabs
         Build.Sprite(t, "Hull", "ArkHull" + level, -4.5f, -0.6f, 1f);
         ark.MinExtents = new Vector3(-11f, -1f, 0f);
         ark.MaxExtents = new Vector3(3f, 3f, 0f);
-        ark.IdealCameraPosition = new Vector3(-3f, 1.2f, -500f);
+        ark.IdealCameraPosition = new Vector3(-1f, 1.2f, -500f);
+        ark.IdealCameraPosLandscapeMod = ark.SpecialCameraPosLandscapeMod = new Vector3(-2f, 0f, 0f);
         ark.SpecialCameraPosition = ark.IdealCameraPosition;
         ark.RowAwayCameraPosition = ark.LandscapeRowAwayCameraPosition = new Vector3(-3f, 1.5f, -500f);
         ark.RowAwayZoom = ark.LandscapeRowAwayZoom = 0.8f;

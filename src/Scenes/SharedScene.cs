@@ -15,7 +15,7 @@ public static class SharedScene
         foreach (string clip in new[] { "PortraitLower", "LandscapeLower" })
         {
             // From the title in the sky down to the ark.
-            lower.GetClip(clip).SetCurve("", typeof(Transform), "localPosition.x", AnimationCurve.EaseInOut(0f, 0f, 3f, -3f));
+            lower.GetClip(clip).SetCurve("", typeof(Transform), "localPosition.x", AnimationCurve.EaseInOut(0f, 0f, 3f, clip == "PortraitLower" ? -1f : -3f));
             lower.GetClip(clip).SetCurve("", typeof(Transform), "localPosition.y", AnimationCurve.EaseInOut(0f, 17.46444f, 3f, 1.2f));
         }
         foreach (string name in new[] { "LandscapeCamera", "PortraitCamera" })

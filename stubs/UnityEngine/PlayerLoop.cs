@@ -254,11 +254,13 @@ namespace UnityEngine
             return objects.FindAll(go => go.Live);
         }
 
+        // Newest first, as Unity's Find calls tend to return them.
         internal static List<Object> FindAll(Type type)
         {
             List<Object> found = new List<Object>();
-            foreach (GameObject go in objects)
+            for (int i = objects.Count - 1; i >= 0; i--)
             {
+                GameObject go = objects[i];
                 if (!go.Live)
                 {
                     continue;
