@@ -5,7 +5,6 @@ using UnityEngine;
 public static partial class Prefabs
 {
     private static GoConfirmer goConfirmer;
-    private static FullScreenFlash flightFlash;
 
     // Made where the Helm's GUI stood (DungeonSelectGui moves itself away).
     public static GoConfirmer GoConfirmer
@@ -109,22 +108,5 @@ public static partial class Prefabs
         Resetter(Build.Child(ender.transform, "EnderResetter", 0f, 0f, -0.5f).transform);
         ender.gameObject.SetActive(false);
         return flight;
-    }
-
-    // The full-screen flash of the wind and the flight, unless the corridor's prefabs already gave one.
-    private static FullScreenFlash FlightFlash
-    {
-        get
-        {
-            if (flightFlash == null)
-            {
-                flightFlash = PlayerLoop.Prefab("BigFlash").AddComponent<FullScreenFlash>();
-                flightFlash.flashSprite = flightFlash.gameObject.AddComponent<tk2dSprite>();
-                flightFlash.flashSprite.SetSprite("Whiteout");
-                flightFlash.flashSprite.scale = new Vector3(40f, 40f, 1f);
-                flightFlash.flashSprite.color = Color.white.WithA(0f);
-            }
-            return flightFlash;
-        }
     }
 }

@@ -38,42 +38,6 @@ public static partial class Prefabs
             };
         }
         pm.TutorialPrefabs.AddRange(tutorials);
-        if (pm.SingleQuestPanel == null)
-        {
-            pm.SingleQuestPanel = TutorialQuestPanel;
-        }
-        if (pm.BigFlash == null)
-        {
-            pm.BigFlash = FlightFlash;
-        }
-    }
-
-    // Stand-ins until the GUIs' and the corridor's prefabs are merged (FillTutorials runs after FillGuis and FillDungeon, so theirs win):
-    // the Helm's quest panel (Tutorial01 opens the Helm with one shown) and the wind's full-screen flash (Prefabs.Flight.cs).
-    private static SingleQuestPanel tutorialQuestPanel;
-
-    private static SingleQuestPanel TutorialQuestPanel
-    {
-        get
-        {
-            if (tutorialQuestPanel != null)
-            {
-                return tutorialQuestPanel;
-            }
-            tutorialQuestPanel = PlayerLoop.Prefab("SingleQuestPanel").AddComponent<SingleQuestPanel>();
-            Transform t = tutorialQuestPanel.transform;
-            tutorialQuestPanel.gameObject.AddComponent<BoxCollider>().size = new Vector3(5f, 1.1f, 1f);
-            tutorialQuestPanel.BackgroundSprite = Build.Sprite(t, "QuestBack", "QuestPanel", 0f, 0f, 0.05f);
-            tutorialQuestPanel.BackgroundSprite.scale = new Vector3(5f, 1.1f, 1f);
-            tutorialQuestPanel.questIcon = Build.Sprite(t, "QuestIcon", "MobRevealerBase", -2.3f);
-            tutorialQuestPanel.MobSpriteForCollectionLookup = tutorialQuestPanel.questIcon;
-            tutorialQuestPanel.CharacterSpriteForCollectionLookup = tutorialQuestPanel.questIcon;
-            tutorialQuestPanel.QuestTitle = Build.Text(t, "QuestTitle", "", 0f, 0.3f);
-            tutorialQuestPanel.questTypeMesh = Build.Text(t, "QuestType", "", -1.5f, -0.3f);
-            tutorialQuestPanel.questDescriptionMesh = Build.Text(t, "QuestDescription", "", 0.5f, -0.3f);
-            tutorialQuestPanel.CloseButton = Build.Tappable(t, "QuestCloseButton", 2.2f, 0.3f, -0.1f, 0.4f, 0.4f);
-            return tutorialQuestPanel;
-        }
     }
 
     private static TutorialBase Tutorial<T>(int number, Action<T, Transform> extras) where T : MonoBehaviour
