@@ -59,7 +59,8 @@ public static class DungeonRunScene
         rooms.SpawnIndicator = Build.Child(rooms.transform, "SpawnIndicator");
         rooms.LeftMask = Build.Sprite(corridor.transform, "CorridorLeftMask", "CorridorMask").gameObject;
         rooms.RightMask = Build.Sprite(corridor.transform, "CorridorRightMask", "CorridorMask").gameObject;
-        new GameObject("RoomGenerator").AddComponent<RoomGenerator>();
+        // The first rooms are made before its Start counts the rooms to the first trap: none of them holds one.
+        new GameObject("RoomGenerator").AddComponent<RoomGenerator>().RoomsBeforeNextTrap = 100;
 
         InteractionController ic = new GameObject("InteractionController").AddComponent<InteractionController>();
         Transform character = ic.CharacterParent = Build.Child(rooms.RoomParent.transform, "CharacterParent").transform;

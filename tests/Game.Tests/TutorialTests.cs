@@ -39,4 +39,17 @@ public class TutorialTests
         Assert.StartsWith("DungeonRun", shows[2]);
         Assert.True(Saves.Read(host).tutorialsViewed[10]);
     }
+
+    // The first run: at the first monster tutorial 2 lets only Tile_9 move; dragging it into a sword match goes on to tutorial 3.
+    [Fact]
+    public void FirstRunTeachesMatchingAtTheFirstMonster()
+    {
+        using var host = new HostProcess();
+        string output = host.Run("wait 1; tap StartButton; wait 13; tap Character; wait 3; tap Helm; wait 12; tap StartRunButton; wait 16; show; "
+            + "drag Tile_9 2.7 0; wait 5; show; key Escape; wait 0.5; tap QuitToDesktopButton; wait 0.2; tap ConfirmQuit");
+
+        Assert.Contains("ZombieSays: A Monster!", output);
+        Assert.Contains("ZombieSays: Cool! But what if we can't find the right thing to match?", output);
+        Assert.True(Saves.Read(host).tutorialsViewed[2]);
+    }
 }
