@@ -4,9 +4,7 @@ using System.Linq;
 using Xunit;
 
 // The dungeon run, driven from the Helm as a player would: tiles are dragged and tapped by the names TheGrid gives them.
-// The first board of a run is fixed by the save and the commands before it; what follows a match is not
-// (TheGrid shuffles its spawn juice with Guid.NewGuid, so the random numbers drawn after it vary from run to run),
-// so these command lists only make moves that hold on every run, and wait long enough for the first mob or chest.
+// A run is fixed by the save and the commands, so each drag is one that matches on the board as it stands then.
 public class RunTests
 {
     private const string ToTheHelm = "wait 1; tap StartButton; wait 4; tap Character; wait 2; tap Helm; wait 5";
@@ -96,7 +94,7 @@ public class RunTests
             Veteran(data);
             Recruit(data, 10);
         });
-        chest.Run(ToTheHelm + "; " + StartRun + "; wait 15; drag Tile_101 1.8 0; wait 10; drag Tile_98 6.3 0; wait 4; show; wait 80");
+        chest.Run(ToTheHelm + "; " + StartRun + "; wait 15; drag Tile_101 1.8 0; wait 8; drag Tile_97 -0.9 0; wait 4; drag Tile_156 4.5 0; wait 4; show; wait 80");
 
         Assert.Contains("Thats been deal with", chest.Log);
         Assert.Contains("got chest and loot", chest.Log);
