@@ -29,13 +29,10 @@ public static partial class Prefabs
     private static TwoLineNotification multiMatch, longBoard;
     private static DoomIndicator doomIndicator;
     private static Enchant enchantIndicator;
-    private static FullScreenFlash bigFlash;
     private static TextMeshPro smallNotifier, mobSubtitles;
     private static TwentyEndLevel twentyEndLevel;
     private static RewardAnimationScreen rewardScreen;
-    private static SecretCollectNotifier collectPrefab;
     private static HammerhornEffect hammerhornEffect;
-    private static SingleQuestPanel questPanel;
     private static readonly Dictionary<string, ParticleSystem> effects = new Dictionary<string, ParticleSystem>();
 
     static partial void FillDungeon(PrefabManager pm)
@@ -68,23 +65,10 @@ public static partial class Prefabs
         pm.ShockParticles = Effect("ShockParticles");
         pm.ShellParticles = Effect("ShellParticles");
         pm.WandererParticles = Effect("WandererParticles");
-        if (pm.BigFlash == null)
-        {
-            pm.BigFlash = bigFlash ?? (bigFlash = BuildBigFlash());
-        }
         pm.GenericSmallNotifier = smallNotifier ?? (smallNotifier = BuildSmallNotifier());
         pm.MobSubtitles = mobSubtitles ?? (mobSubtitles = Build.Text(PlayerLoop.Prefab("MobSubtitles").transform, "MobSubtitleText"));
         pm.TwentyEndLevel = twentyEndLevel ?? (twentyEndLevel = BuildEndLevel());
         pm.RewardAnimationScreen = rewardScreen ?? (rewardScreen = BuildRewardScreen());
-        // The flash, the secret capture and the Helm's quest panel are the GUIs' too: theirs are kept where they are built.
-        if (pm.CollectPrefab == null)
-        {
-            pm.CollectPrefab = collectPrefab ?? (collectPrefab = BuildCollect());
-        }
-        if (pm.SingleQuestPanel == null)
-        {
-            pm.SingleQuestPanel = questPanel ?? (questPanel = QuestPanel(PlayerLoop.Prefab("SingleQuestPanel").transform));
-        }
     }
 
     // Every sprite a tile, a crate bomb or a trap's payload can show when it breaks, for TileInfo's lookups.
@@ -421,15 +405,6 @@ public static partial class Prefabs
         }
     }
 
-    private static FullScreenFlash BuildBigFlash()
-    {
-        FullScreenFlash flash = PlayerLoop.Prefab("BigFlash").AddComponent<FullScreenFlash>();
-        flash.flashSprite = Build.Sprite(flash.transform, "BigFlashSprite", "WhiteSquare");
-        flash.flashSprite.scale = new Vector3(30f, 30f, 1f);
-        flash.flashSprite.color = Color.white.WithA(0f);
-        return flash;
-    }
-
     // A short text over the corridor that fades and goes by itself.
     private static TextMeshPro BuildSmallNotifier()
     {
@@ -509,36 +484,23 @@ public static partial class Prefabs
         return screen;
     }
 
-    // A secret capture: the screen darkens, the mob fades in and says its piece, time all but stops.
-    private static SecretCollectNotifier BuildCollect()
-    {
-        SecretCollectNotifier note = PlayerLoop.Prefab("SecretCollectNotifier").AddComponent<SecretCollectNotifier>();
-        Transform t = note.transform;
-        note.ColorBack = Build.Sprite(t, "SecretBack", "WhiteSquare", 0f, 0f, 1f);
-        note.ColorBack.scale = new Vector3(30f, 30f, 1f);
-        note.SecretText = Build.Text(t, "SecretText", "Secret", 0f, 2f);
-        note.CollectText = Build.Text(t, "CollectText", "Capture!", 0f, 1.4f);
-        note.MobSprite = Build.Sprite(t, "SecretMobSprite", "", 0f, 0f, -0.1f);
-        note.SayText = Build.Text(t, "SecretSayText", "", 0f, -1.4f);
-        return note;
-    }
-
     // A quest shown in a panel (the Helm's, the end screen's and the rewards' reminder).
     private static SingleQuestPanel QuestPanel(Transform root)
     {
         SingleQuestPanel panel = root.gameObject.AddComponent<SingleQuestPanel>();
-        root.gameObject.AddComponent<BoxCollider>().size = new Vector3(5f, 1.1f, 1f);
-        panel.BackgroundSprite = Build.Sprite(root, "QuestBackground", "QuestPanel", 0f, 0f, 0.05f);
-        panel.BackgroundSprite.scale = new Vector3(5f, 1.1f, 1f);
-        panel.questIcon = Build.Sprite(root, "QuestIcon", "", -2.3f, 0f, -0.1f);
-        panel.MobSpriteForCollectionLookup = Build.Sprite(root, "MobLookup", "");
-        panel.CharacterSpriteForCollectionLookup = Build.Sprite(root, "CharacterLookup", "");
+        root.gameObject.AddComponent<BoxCollider>().size = new Vector3(5.4f, 1.1f, 0.2f);
+        panel.BackgroundSprite = Build.Sprite(root, "QuestPanelBack", "QuestPanel", 0f, 0f, 0.05f);
+        panel.BackgroundSprite.scale = new Vector3(5.4f, 1.1f, 1f);
+        panel.questIcon = Build.Sprite(root, "QuestIcon", "MobRevealerBase", -2.3f, 0f, -0.1f);
+        panel.MobSpriteForCollectionLookup = Build.Sprite(root, "MobCollection", "MobRevealerBase");
+        panel.CharacterSpriteForCollectionLookup = Build.Sprite(root, "CharacterCollection", "DoodadIndicator");
         panel.MobSpriteForCollectionLookup.GetComponent<Renderer>().enabled = false;
         panel.CharacterSpriteForCollectionLookup.GetComponent<Renderer>().enabled = false;
-        panel.QuestTitle = Build.Text(root, "QuestTitle", "", -0.5f, 0.3f);
-        panel.questTypeMesh = Build.Text(root, "QuestType", "", 1.6f, 0.3f);
-        panel.questDescriptionMesh = Build.Text(root, "QuestDescription", "", 0f, -0.2f);
-        panel.CloseButton = Build.Tappable(root, "QuestCloseButton", 2.3f, 0.3f, -0.2f, 0.4f, 0.4f);
+        panel.QuestTitle = Build.Text(root, "QuestTitle", "", -0.3f, 0.3f);
+        panel.questTypeMesh = Build.Text(root, "QuestType", "", 1.6f, -0.3f);
+        panel.questDescriptionMesh = Build.Text(root, "QuestDescription", "", -0.3f, -0.2f);
+        panel.CloseButton = Build.Tappable(root, "QuestCloseButton", 1.9f, 0.3f, -0.2f, 0.4f, 0.4f);
+        Build.Sprite(panel.CloseButton.transform, "QuestCloseCross", "CrossIcon");
         return panel;
     }
 }

@@ -84,29 +84,7 @@ public static partial class Prefabs
     // One quest at the Helm: swiped right (or closed with its button, shown while the pointer is over it) to remove it.
     public static SingleQuestPanel HelmQuestPanel
     {
-        get
-        {
-            if (helmQuestPanel != null)
-            {
-                return helmQuestPanel;
-            }
-            SingleQuestPanel panel = helmQuestPanel = PlayerLoop.Prefab("QuestPanel").AddComponent<SingleQuestPanel>();
-            Transform t = panel.transform;
-            panel.gameObject.AddComponent<BoxCollider>().size = new Vector3(5.4f, 1.1f, 0.2f);
-            panel.BackgroundSprite = Build.Sprite(t, "QuestPanelBack", "QuestPanel", 0f, 0f, 0.05f);
-            panel.BackgroundSprite.scale = new Vector3(5.4f, 1.1f, 1f);
-            panel.questIcon = Build.Sprite(t, "QuestIcon", "MobRevealerBase", -2.3f, 0f, -0.1f);
-            panel.MobSpriteForCollectionLookup = Build.Sprite(t, "MobCollection", "MobRevealerBase");
-            panel.CharacterSpriteForCollectionLookup = Build.Sprite(t, "CharacterCollection", "DoodadIndicator");
-            panel.MobSpriteForCollectionLookup.GetComponent<Renderer>().enabled = false;
-            panel.CharacterSpriteForCollectionLookup.GetComponent<Renderer>().enabled = false;
-            panel.QuestTitle = Build.Text(t, "QuestTitle", "", -0.3f, 0.3f);
-            panel.questTypeMesh = Build.Text(t, "QuestType", "", 1.6f, -0.3f);
-            panel.questDescriptionMesh = Build.Text(t, "QuestDescription", "", -0.3f, -0.2f);
-            panel.CloseButton = Build.Tappable(t, "QuestCloseButton", 1.9f, 0.3f, -0.2f, 0.4f, 0.4f);
-            Build.Sprite(panel.CloseButton.transform, "QuestCloseCross", "CrossIcon");
-            return panel;
-        }
+        get { return helmQuestPanel ?? (helmQuestPanel = QuestPanel(PlayerLoop.Prefab("QuestPanel").transform)); }
     }
 
     // Stan's, Silver's, Crittan's and Leem's shop (TrialActioner sets its type): three tappers, the upgrade's lines and price,
