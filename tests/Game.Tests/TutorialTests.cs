@@ -52,4 +52,20 @@ public class TutorialTests
         Assert.Contains("ZombieSays: Cool! But what if we can't find the right thing to match?", output);
         Assert.True(Saves.Read(host).tutorialsViewed[2]);
     }
+
+    // The first row to the next dungeon: tutorial 14 once the ark drifts back.
+    [Fact]
+    public void FirstRowOnTeachesTheCurrent()
+    {
+        using var host = new HostProcess();
+        Saves.Write(host.DataFolder, d =>
+        {
+            d.Complete(1, 2, 3, 4, 5);
+            d.tutorialsViewed.Remove(14);
+        });
+        string output = host.Run(Saves.Wake + "tap Helm; wait 4; tap NextDungeonButton; wait 14; tap MapSprite; wait 12; show");
+
+        Assert.Contains("ZombieSays: We are going backwards.", output);
+        Assert.True(Saves.Read(host).tutorialsViewed[14]);
+    }
 }
