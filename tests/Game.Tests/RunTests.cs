@@ -13,7 +13,7 @@ public class RunTests
     private static readonly string[] Mobs = { "Mummy", "Asp", "Pharoah", "Imp", "Swarm", "Treant", "White Dragon", "Sapper", "Giant", "Golem", "Troll", "Orc" };
 
     // A player with the best swords and staffs (one match kills an early mob) and a shield that fills in one match.
-    private static void Veteran(PlayerData data)
+    internal static void Veteran(PlayerData data)
     {
         foreach (string upgrade in Enumerable.Range(1, 8).Select(i => "BAlpha" + i).Concat(Enumerable.Range(1, 7).Select(i => "BMajor" + i))
             .Concat(Enumerable.Range(1, 8).Select(i => "SAlpha" + i)).Concat(Enumerable.Range(1, 7).Select(i => "SMajor" + i))

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Tutorials of the Overworld (those of the DungeonRun wait for its scene): the sayers say their lines and the save marks them done.
+// The tutorials, where the game starts them: the sayers say their lines and the save marks them done.
 public class TutorialTests
 {
     // A new player: tutorial 7 when the camera comes down to the ark (after Begin in landscape, at once in portrait),
@@ -51,6 +51,56 @@ public class TutorialTests
         Assert.Contains("ZombieSays: A Monster!", output);
         Assert.Contains("ZombieSays: Cool! But what if we can't find the right thing to match?", output);
         Assert.True(Saves.Read(host).tutorialsViewed[2]);
+    }
+
+    // The rest of the first run (a player with the best swords, so each mob falls to one match): the first chest (4) and the
+    // first boss (5) stop it to explain, and the first loss (6) ends it; from then on the title goes on from the save.
+    [Fact]
+    public void FirstRunGoesOnToAChestAndTheBossAndEndsInTheFirstLoss()
+    {
+        using var host = new HostProcess();
+        Saves.Write(host.DataFolder, d =>
+        {
+            d.tutorialsViewed.Clear();
+            RunTests.Veteran(d);
+        });
+        string[] shows = Saves.Shows(host.Run("wait 1; tap StartButton; wait 13; tap Character; wait 3; tap Helm; wait 12; tap StartRunButton; wait 16; "
+            + "drag Tile_9 2.7 0; wait 29.5; drag Tile_1 3.6 0; wait 9; drag Tile_35 0 -3.6; wait 1.5; show; drag Tile_35 0 -3.6; wait 1.5; "
+            + "drag Tile_35 0 -3.6; wait 1.5; drag Tile_35 0 -3.6; wait 1.5; drag Tile_35 0 -3.6; wait 18; drag Tile_23 0 -0.9; wait 4.5; "
+            + "drag Tile_60 0.9 0; wait 7.5; drag Tile_0 0.9 0; wait 1.5; drag Tile_53 0.9 0; wait 1.5; drag Tile_73 0 -4.5; wait 7.5; "
+            + "drag Tile_92 0 -0.9; wait 9; drag Tile_61 5.4 0; wait 12; drag Tile_100 0 -4.5; wait 4.5; show; wait 43; show"));
+
+        Assert.Contains("ZombieSays: Oooh Treasure!", shows[0]);
+        Assert.Contains("ZombieSays: Say, how long does this go on for?", shows[1]);
+        Assert.Contains("ZombieSays: We..... Win?", shows[2]);
+        Assert.Contains("StartButtonText: Continue", host.Run("wait 1; show"));
+        PlayerData saved = Saves.Read(host);
+        Assert.True(saved.tutorialsViewed[4] && saved.tutorialsViewed[5] && saved.tutorialsViewed[6]);
+    }
+
+    // The run after Fortifier and Explorer are taken at the Helm: a crate's first item (8), the first segment (9, which only
+    // Explorer's run has) and the first shield match (11, once Fortifier is taken) each stop the run to explain.
+    [Fact]
+    public void LaterRunExplainsCrateItemsSegmentsAndTheShield()
+    {
+        using var host = new HostProcess();
+        Saves.Write(host.DataFolder, d =>
+        {
+            d.Complete(1, 2, 3);
+            d.tutorialsViewed.Remove(8);
+            d.tutorialsViewed.Remove(9);
+            d.tutorialsViewed.Remove(11);
+            RunTests.Veteran(d);
+        });
+        string[] shows = Saves.Shows(host.Run(Saves.Wake + "tap Helm; wait 5; tap AddQuestButton; wait 1; tap AddQuestButton; wait 1; tap StartRunButton; "
+            + "wait 8.5; drag Tile_241 0.9 0; wait 7.5; drag Tile_300 0 -4.5; wait 1.5; drag Tile_269 0 -3.6; wait 9; drag Tile_245 5.4 0; wait 8; show; "
+            + "wait 14; show; wait 27.5; drag Tile_301 0 -3.6; wait 3; drag Tile_314 4.5 0; wait 1.5; drag Tile_318 1.8 0; wait 3; show; wait 20"));
+
+        Assert.Contains("ZombieSays: Hey! There is something inside this", shows[0]);
+        Assert.Contains("SkeletonSays: Nice Work! If we last for long enough we'll enter the next", shows[1]);
+        Assert.Contains("ZombieSays: What's this big glowy thing?", shows[2]);
+        PlayerData saved = Saves.Read(host);
+        Assert.True(saved.tutorialsViewed[8] && saved.tutorialsViewed[9] && saved.tutorialsViewed[11]);
     }
 
     // The first row to the next dungeon: tutorial 14 once the ark drifts back.
