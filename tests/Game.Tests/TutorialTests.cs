@@ -40,23 +40,11 @@ public class TutorialTests
         Assert.True(Saves.Read(host).tutorialsViewed[10]);
     }
 
-    // The first run: at the first monster tutorial 2 lets only Tile_9 move; dragging it into a sword match goes on to tutorial 3.
+    // The first run (a player with the best swords, so each mob falls to one match): at the first monster tutorial 2 lets only
+    // Tile_9 move, and dragging it into a sword match goes on to tutorial 3; the first chest (4) and the first boss (5) stop
+    // the run to explain, and the first loss (6) ends it; from then on the title goes on from the save.
     [Fact]
-    public void FirstRunTeachesMatchingAtTheFirstMonster()
-    {
-        using var host = new HostProcess();
-        string output = host.Run("wait 1; tap StartButton; wait 13; tap Character; wait 3; tap Helm; wait 12; tap StartRunButton; wait 16; show; "
-            + "drag Tile_9 2.7 0; wait 5; show; key Escape; wait 0.5; tap QuitToDesktopButton; wait 0.2; tap ConfirmQuit");
-
-        Assert.Contains("ZombieSays: A Monster!", output);
-        Assert.Contains("ZombieSays: Cool! But what if we can't find the right thing to match?", output);
-        Assert.True(Saves.Read(host).tutorialsViewed[2]);
-    }
-
-    // The rest of the first run (a player with the best swords, so each mob falls to one match): the first chest (4) and the
-    // first boss (5) stop it to explain, and the first loss (6) ends it; from then on the title goes on from the save.
-    [Fact]
-    public void FirstRunGoesOnToAChestAndTheBossAndEndsInTheFirstLoss()
+    public void FirstRunTeachesMatchingThenAChestAndTheBossAndEndsInTheFirstLoss()
     {
         using var host = new HostProcess();
         Saves.Write(host.DataFolder, d =>
@@ -64,18 +52,20 @@ public class TutorialTests
             d.tutorialsViewed.Clear();
             RunTests.Veteran(d);
         });
-        string[] shows = Saves.Shows(host.Run("wait 1; tap StartButton; wait 13; tap Character; wait 3; tap Helm; wait 12; tap StartRunButton; wait 16; "
-            + "drag Tile_9 2.7 0; wait 29.5; drag Tile_1 3.6 0; wait 9; drag Tile_35 0 -3.6; wait 1.5; show; drag Tile_35 0 -3.6; wait 1.5; "
+        string[] shows = Saves.Shows(host.Run("wait 1; tap StartButton; wait 13; tap Character; wait 3; tap Helm; wait 12; tap StartRunButton; wait 16; show; "
+            + "drag Tile_9 2.7 0; wait 5; show; wait 24.5; drag Tile_1 3.6 0; wait 9; drag Tile_35 0 -3.6; wait 1.5; show; drag Tile_35 0 -3.6; wait 1.5; "
             + "drag Tile_35 0 -3.6; wait 1.5; drag Tile_35 0 -3.6; wait 1.5; drag Tile_35 0 -3.6; wait 18; drag Tile_23 0 -0.9; wait 4.5; "
             + "drag Tile_60 0.9 0; wait 7.5; drag Tile_0 0.9 0; wait 1.5; drag Tile_53 0.9 0; wait 1.5; drag Tile_73 0 -4.5; wait 7.5; "
             + "drag Tile_92 0 -0.9; wait 9; drag Tile_61 5.4 0; wait 12; drag Tile_100 0 -4.5; wait 4.5; show; wait 43; show"));
 
-        Assert.Contains("ZombieSays: Oooh Treasure!", shows[0]);
-        Assert.Contains("ZombieSays: Say, how long does this go on for?", shows[1]);
-        Assert.Contains("ZombieSays: We..... Win?", shows[2]);
+        Assert.Contains("ZombieSays: A Monster!", shows[0]);
+        Assert.Contains("ZombieSays: Cool! But what if we can't find the right thing to match?", shows[1]);
+        Assert.Contains("ZombieSays: Oooh Treasure!", shows[2]);
+        Assert.Contains("ZombieSays: Say, how long does this go on for?", shows[3]);
+        Assert.Contains("ZombieSays: We..... Win?", shows[4]);
         Assert.Contains("StartButtonText: Continue", host.Run("wait 1; show"));
         PlayerData saved = Saves.Read(host);
-        Assert.True(saved.tutorialsViewed[4] && saved.tutorialsViewed[5] && saved.tutorialsViewed[6]);
+        Assert.True(saved.tutorialsViewed[2] && saved.tutorialsViewed[4] && saved.tutorialsViewed[5] && saved.tutorialsViewed[6]);
     }
 
     // The run after Fortifier and Explorer are taken at the Helm: a crate's first item (8), the first segment (9, which only
