@@ -100,14 +100,16 @@ public static class OverworldScene
         Transform t = dsg.transform;
         dsg.DungeonNameMesh = Build.Text(t, "DungeonName", "", 0f, 2.6f);
         dsg.AllQuestsMesh = Build.Text(t, "AllQuestsComplete", "All quests complete!", 0f, 2.1f);
-        dsg.BackButton = Build.Tappable(t, "BackButton", -3f, -2.2f);
+        // Portrait shows only about 2 units either side at the Helm's zoom: Back and Start Run go below the quests, Next and Previous above.
+        bool portrait = Locator.Portrait;
+        dsg.BackButton = Build.Tappable(t, "BackButton", portrait ? -1.1f : -3f, portrait ? -3f : -2.2f);
         Build.Text(dsg.BackButton.transform, "BackButtonText", "Back");
-        dsg.StartRunButton = Build.Tappable(t, "StartRunButton", 2.5f, -2.2f, 0f, 1.6f, 0.5f);
+        dsg.StartRunButton = Build.Tappable(t, "StartRunButton", portrait ? 0.9f : 2.5f, portrait ? -3f : -2.2f, 0f, 1.6f, 0.5f);
         Build.Text(dsg.StartRunButton.transform, "StartRunButtonText", "Start Run");
         dsg.AddQuestButton = Build.Tappable(t, "AddQuestButton", 0f, -2.2f, 0f, 1.6f, 0.5f);
         Build.Text(dsg.AddQuestButton.transform, "AddQuestButtonText", "Add Quest");
-        dsg.NextDungeonButton = Build.Button(t, "NextDungeonButton", "Next", 3.5f, 2.2f);
-        dsg.PreviousDungeonButton = Build.Button(t, "PreviousDungeonButton", "Previous", -3.5f, 2.2f);
+        dsg.NextDungeonButton = Build.Button(t, "NextDungeonButton", "Next", portrait ? 1.1f : 3.5f, portrait ? 3.2f : 2.2f);
+        dsg.PreviousDungeonButton = Build.Button(t, "PreviousDungeonButton", "Previous", portrait ? -1.1f : -3.5f, portrait ? 3.2f : 2.2f);
         Build.Animation(dsg.NextDungeonButton.tappable.gameObject, "BumpAndGo");
         Build.Animation(dsg.PreviousDungeonButton.tappable.gameObject, "BumpAndGo");
         dsg.ConfirmerPrefab = Prefabs.GoConfirmer;

@@ -5,8 +5,10 @@ using Xunit;
 // whose Rewind reloads the ark.
 public class FlightTests
 {
-    [Fact]
-    public void HelmNextAtTheLastDockTakesFlightThroughTheCredits()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void HelmNextAtTheLastDockTakesFlightThroughTheCredits(bool portrait)
     {
         using var host = new HostProcess();
         Saves.Write(host.DataFolder, d =>
@@ -20,7 +22,7 @@ public class FlightTests
         });
         string wind = string.Concat(Enumerable.Repeat("; tap WindButton", 120));
         string output = host.Run("wait 1; tap StartButton; wait 6; tap Character; wait 3; tap Helm; wait 4; tap NextDungeonButton; wait 1; show; tap ConfirmGo; wait 90"
-            + wind + "; wait 85; show; tap RewindButton; wait 6; show");
+            + wind + "; wait 85; show; tap RewindButton; wait 6; show", portrait);
         string rewound = output.Substring(output.LastIndexOf("scene: "));
 
         Assert.Contains("ConfirmGoText: Go", output);

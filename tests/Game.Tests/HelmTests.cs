@@ -53,8 +53,10 @@ public class HelmTests
         Assert.Equal(2, Saves.Read(host, written).CurrentlyDockedAt);
     }
 
-    [Fact]
-    public void AfterFlightPreviousAndNextBrowseTheDungeons()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void AfterFlightPreviousAndNextBrowseTheDungeons(bool portrait)
     {
         using var host = new HostProcess();
         PlayerData written = Saves.Write(host.DataFolder, d =>
@@ -63,7 +65,7 @@ public class HelmTests
             d.CurrentlyDockedAt = 3;
         });
         string[] shows = Saves.Shows(host.Run(Saves.Wake + "tap Helm; wait 4; show; tap NextDungeonButton; wait 1; show; "
-            + "tap PreviousDungeonButton; wait 1; tap PreviousDungeonButton; wait 1; show"));
+            + "tap PreviousDungeonButton; wait 1; tap PreviousDungeonButton; wait 1; show", portrait));
 
         Assert.Contains("DungeonName: Jail", shows[0]);
         Assert.Contains("DungeonName: Clockwork Ruins", shows[1]);

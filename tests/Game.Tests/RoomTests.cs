@@ -187,8 +187,10 @@ public class RoomTests
         Assert.DoesNotContain("RestartButtonText", shows[0]);
     }
 
-    [Fact]
-    public void AfterFlightProeRestartsTheGameAtTheNextAceLevel()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void AfterFlightProeRestartsTheGameAtTheNextAceLevel(bool portrait)
     {
         using var host = new HostProcess();
         PlayerData written = Saves.Write(host.DataFolder, d =>
@@ -197,7 +199,7 @@ public class RoomTests
             d.HasTookFlight = true;
             d.CurrentGold = 1000;
         });
-        string[] shows = Saves.Shows(host.Run(Saves.Wake + ToStern + "tap Endless; wait 10; show; tap RestartButton; wait 0.2; show; tap RestartButton; wait 6; show"));
+        string[] shows = Saves.Shows(host.Run(Saves.Wake + ToStern + "tap Endless; wait 10; show; tap RestartButton; wait 0.2; show; tap RestartButton; wait 6; show", portrait));
 
         Assert.DoesNotContain("ProeGoAway", shows[0]);
         Assert.Contains("RestartButtonText: Restart", shows[0]);

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
@@ -39,17 +38,12 @@ public class RunTests
         data.Complete(Enumerable.Range(1, questsDoneUpTo).ToArray());
     }
 
-    private static string[] Screens(string output)
-    {
-        return output.Split("scene: ", StringSplitOptions.RemoveEmptyEntries);
-    }
-
     [Fact]
     public void StartRunNeedsAQuestThenTheBoardFillsAndTheCorridorRuns()
     {
         using var host = new HostProcess();
         Saves.Write(host.DataFolder);
-        string[] screens = Screens(host.Run(ToTheHelm + "; tap StartRunButton; wait 3; show; " + StartRun + "; wait 4; show; wait 90; show"));
+        string[] screens = Saves.Shows(host.Run(ToTheHelm + "; tap StartRunButton; wait 3; show; " + StartRun + "; wait 4; show; wait 90; show"));
 
         Assert.StartsWith("Overworld", screens[0]);
         Assert.Contains("DungeonName: Pyramid", screens[0]);
@@ -75,7 +69,7 @@ public class RunTests
             Veteran(data);
             Recruit(data, 12);
         });
-        string[] screens = Screens(fight.Run(ToTheHelm + "; " + StartRun + "; wait 4.5; drag Tile_134 0 0.9; wait 0.5; show; "
+        string[] screens = Saves.Shows(fight.Run(ToTheHelm + "; " + StartRun + "; wait 4.5; drag Tile_134 0 0.9; wait 0.5; show; "
             + "drag Tile_121 0 2.7; wait 2; show; wait 8; drag Tile_134 1.8 0; wait 0.3; show; wait 0.7; show; wait 0.7; show; wait 83.3; show"));
 
         Assert.Contains("PowerText: 0", screens[0]);
@@ -148,12 +142,14 @@ public class RunTests
         Assert.True(host.Log.Contains("Hammerhorn is full") || save.CurrentBackupAmount > 90, "the hammerhorn fills");
     }
 
-    [Fact]
-    public void TheEndScreenRetriesTheDungeonOrReturnsHome()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void TheEndScreenRetriesTheDungeonOrReturnsHome(bool portrait)
     {
         using var host = new HostProcess();
         Saves.Write(host.DataFolder, data => data.Complete(1, 2));
-        string[] screens = Screens(host.Run(ToTheHelm + "; " + StartRun + "; wait 70; show; tap RetryButton; wait 4; show; wait 70; show; tap ReturnHomeButton; wait 4; show"));
+        string[] screens = Saves.Shows(host.Run(ToTheHelm + "; " + StartRun + "; wait 70; show; tap RetryButton; wait 4; show; wait 70; show; tap ReturnHomeButton; wait 4; show", portrait));
 
         Assert.Contains("DungeonBestHeader: Pyramid\\nBest Distance", screens[0]);
         Assert.Contains("AllTimeBestHeader: All Time Best", screens[0]);
@@ -179,7 +175,7 @@ public class RunTests
             data.ownedArtifacts["HornsbieScope"] = true;
             data.savedItems.Add(SpecialType.Spell_Tomato);
         });
-        string[] screens = Screens(pyramid.Run(ToTheHelm + "; tap AddQuestButton; wait 1; " + StartRun + "; wait 4; tap Tile_288; wait 80; show; "
+        string[] screens = Saves.Shows(pyramid.Run(ToTheHelm + "; tap AddQuestButton; wait 1; " + StartRun + "; wait 4; tap Tile_288; wait 80; show; "
             + "tap ReturnHomeButton; wait 24; show; tap RewardReturnHomeButton; wait 10.5; show; tap RewardReturnHomeButton; wait 4; show"));
 
         Assert.Contains("ReturnHomeButtonText: Collect\\nRewards", screens[0]);

@@ -23,8 +23,10 @@ public class TutorialTests
     }
 
     // Back from the first run: the Helm holds Start Run until two quests are shown (tutorial 10), then marks it done.
-    [Fact]
-    public void SecondHelmVisitWantsTwoQuestsBeforeTheRun()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void SecondHelmVisitWantsTwoQuestsBeforeTheRun(bool portrait)
     {
         using var host = new HostProcess();
         Saves.Write(host.DataFolder, d =>
@@ -33,7 +35,7 @@ public class TutorialTests
             d.tutorialsViewed.Remove(10);
         });
         string[] shows = host.Run("wait 1; tap StartButton; wait 6; tap Character; wait 3; tap Helm; wait 3; tap StartRunButton; wait 2; show; "
-            + "tap AddQuestButton; wait 1; tap AddQuestButton; wait 1; tap StartRunButton; wait 3; show").Split("scene: ");
+            + "tap AddQuestButton; wait 1; tap AddQuestButton; wait 1; tap StartRunButton; wait 3; show", portrait).Split("scene: ");
 
         Assert.StartsWith("Overworld", shows[1]);
         Assert.StartsWith("DungeonRun", shows[2]);
@@ -41,10 +43,22 @@ public class TutorialTests
     }
 
     // The first run (a player with the best swords, so each mob falls to one match): at the first monster tutorial 2 lets only
-    // Tile_9 move, and dragging it into a sword match goes on to tutorial 3; the first chest (4) and the first boss (5) stop
-    // the run to explain, and the first loss (6) ends it; from then on the title goes on from the save.
-    [Fact]
-    public void FirstRunTeachesMatchingThenAChestAndTheBossAndEndsInTheFirstLoss()
+    // Tile_9 move (Tile_12 on portrait's 6 by 8 board, where there is no title and tutorial 7 starts at once), and dragging it
+    // into a sword match goes on to tutorial 3; the first chest (4) and the first boss (5) stop the run to explain, and the
+    // first loss (6) ends it; from then on the title goes on from the save.
+    [Theory]
+    [InlineData(false, "wait 1; tap StartButton; wait 13; tap Character; wait 3; tap Helm; wait 12; tap StartRunButton; wait 16; show; "
+            + "drag Tile_9 2.7 0; wait 5; show; wait 24.5; drag Tile_1 3.6 0; wait 9; drag Tile_35 0 -3.6; wait 1.5; show; drag Tile_35 0 -3.6; wait 1.5; "
+            + "drag Tile_35 0 -3.6; wait 1.5; drag Tile_35 0 -3.6; wait 1.5; drag Tile_35 0 -3.6; wait 18; drag Tile_23 0 -0.9; wait 4.5; "
+            + "drag Tile_60 0.9 0; wait 7.5; drag Tile_0 0.9 0; wait 1.5; drag Tile_53 0.9 0; wait 1.5; drag Tile_73 0 -4.5; wait 7.5; "
+            + "drag Tile_92 0 -0.9; wait 9; drag Tile_61 5.4 0; wait 12; drag Tile_100 0 -4.5; wait 4.5; show; wait 43; show")]
+    [InlineData(true, "wait 14; tap Character; wait 3; tap Helm; wait 12; tap StartRunButton; wait 16; show; drag Tile_12 3 0; wait 5; show; "
+            + "drag Tile_16 0 1; wait 9; drag Tile_16 0 1; wait 9; drag Tile_16 0 1; wait 9; drag Tile_23 0 2; wait 9; show; drag Tile_24 0 -1; wait 9; "
+            + "drag Tile_24 0 -1; wait 9; drag Tile_22 0 3; wait 9; drag Tile_32 0 1; wait 9; drag Tile_6 -1 0; wait 9; drag Tile_54 0 -1; wait 9; "
+            + "drag Tile_63 3 0; wait 9; drag Tile_26 0 4; wait 9; drag Tile_28 3 0; wait 9; drag Tile_51 -1 0; wait 9; drag Tile_10 0 1; wait 9; show; "
+            + "drag Tile_79 0 1; wait 9; drag Tile_79 0 1; wait 9; drag Tile_79 0 1; wait 9; drag Tile_111 0 2; wait 9; drag Tile_10 0 3; wait 9; "
+            + "drag Tile_103 -1 0; wait 14; show")]
+    public void FirstRunTeachesMatchingThenAChestAndTheBossAndEndsInTheFirstLoss(bool portrait, string commands)
     {
         using var host = new HostProcess();
         Saves.Write(host.DataFolder, d =>
@@ -52,18 +66,17 @@ public class TutorialTests
             d.tutorialsViewed.Clear();
             RunTests.Veteran(d);
         });
-        string[] shows = Saves.Shows(host.Run("wait 1; tap StartButton; wait 13; tap Character; wait 3; tap Helm; wait 12; tap StartRunButton; wait 16; show; "
-            + "drag Tile_9 2.7 0; wait 5; show; wait 24.5; drag Tile_1 3.6 0; wait 9; drag Tile_35 0 -3.6; wait 1.5; show; drag Tile_35 0 -3.6; wait 1.5; "
-            + "drag Tile_35 0 -3.6; wait 1.5; drag Tile_35 0 -3.6; wait 1.5; drag Tile_35 0 -3.6; wait 18; drag Tile_23 0 -0.9; wait 4.5; "
-            + "drag Tile_60 0.9 0; wait 7.5; drag Tile_0 0.9 0; wait 1.5; drag Tile_53 0.9 0; wait 1.5; drag Tile_73 0 -4.5; wait 7.5; "
-            + "drag Tile_92 0 -0.9; wait 9; drag Tile_61 5.4 0; wait 12; drag Tile_100 0 -4.5; wait 4.5; show; wait 43; show"));
+        string[] shows = Saves.Shows(host.Run(commands, portrait));
 
         Assert.Contains("ZombieSays: A Monster!", shows[0]);
         Assert.Contains("ZombieSays: Cool! But what if we can't find the right thing to match?", shows[1]);
         Assert.Contains("ZombieSays: Oooh Treasure!", shows[2]);
         Assert.Contains("ZombieSays: Say, how long does this go on for?", shows[3]);
         Assert.Contains("ZombieSays: We..... Win?", shows[4]);
-        Assert.Contains("StartButtonText: Continue", host.Run("wait 1; show"));
+        if (!portrait)
+        {
+            Assert.Contains("StartButtonText: Continue", host.Run("wait 1; show"));
+        }
         PlayerData saved = Saves.Read(host);
         Assert.True(saved.tutorialsViewed[2] && saved.tutorialsViewed[4] && saved.tutorialsViewed[5] && saved.tutorialsViewed[6]);
     }
@@ -94,8 +107,10 @@ public class TutorialTests
     }
 
     // The first row to the next dungeon: tutorial 14 once the ark drifts back.
-    [Fact]
-    public void FirstRowOnTeachesTheCurrent()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void FirstRowOnTeachesTheCurrent(bool portrait)
     {
         using var host = new HostProcess();
         Saves.Write(host.DataFolder, d =>
@@ -103,7 +118,7 @@ public class TutorialTests
             d.Complete(1, 2, 3, 4, 5);
             d.tutorialsViewed.Remove(14);
         });
-        string output = host.Run(Saves.Wake + "tap Helm; wait 4; tap NextDungeonButton; wait 14; tap MapSprite; wait 12; show");
+        string output = host.Run(Saves.Wake + "tap Helm; wait 4; tap NextDungeonButton; wait 14; tap MapSprite; wait 12; show", portrait);
 
         Assert.Contains("ZombieSays: We are going backwards.", output);
         Assert.True(Saves.Read(host).tutorialsViewed[14]);
