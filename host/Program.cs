@@ -158,6 +158,15 @@ public static class Program
                 Console.WriteLine(text.name + ": " + text.text.Replace("\n", "\\n"));
             }
         }
+        tk2dTextMesh[] meshes = UnityEngine.Object.FindObjectsOfType<tk2dTextMesh>();
+        Array.Reverse(meshes);
+        foreach (tk2dTextMesh mesh in meshes)
+        {
+            if (mesh.GetComponent<Renderer>().enabled && mesh.text != "")
+            {
+                Console.WriteLine(mesh.name + ": " + mesh.text);
+            }
+        }
     }
 
     private static float Number(string word)

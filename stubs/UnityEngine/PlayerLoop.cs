@@ -242,7 +242,7 @@ namespace UnityEngine
         {
             foreach (Behaviour b in behaviours.ToArray())
             {
-                if (b.started && b.enabled && !b.destroyed && b.gameObject.Live)
+                if (b.started && b.enabled && !b.destroyed && b.gameObject.Live && !Dying(b))
                 {
                     Messages.Call(b, message);
                 }
@@ -286,6 +286,19 @@ namespace UnityEngine
             {
                 toDestroy.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
             }
+        }
+
+        // Destroyed at the end of this frame (with its object or a parent): it gets no more Update, as the host's taps come before the scripts' Update.
+        private static bool Dying(Behaviour b)
+        {
+            for (Transform t = b.transform; t != null; t = t.parent)
+            {
+                if (toDestroy.Exists(d => d.Value <= Time.time && (ReferenceEquals(d.Key, t.gameObject) || (t == b.transform && ReferenceEquals(d.Key, b)))))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private static void DestroyDue()

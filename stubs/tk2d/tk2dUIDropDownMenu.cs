@@ -1,4 +1,5 @@
-// Stand-in for 2D Toolkit's tk2dUIDropDownMenu (UI plug-in), with the game's public CollapseList: a list of items and the selected one shown in a text mesh; the list never opens.
+// Stand-in for 2D Toolkit's tk2dUIDropDownMenu (UI plug-in), with the game's public CollapseList: a list of items and the selected one shown in a text mesh.
+// A click on dropDownButton opens the list below it: one tappable item each, named by its text without spaces (e.g. "1920x1080"); a click on one selects it.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -14,11 +15,10 @@ public class tk2dUIDropDownMenu : MonoBehaviour
     [SerializeField]
     private int m_Index;
 
-    // Recorded only: nothing here ever opens the list.
-#pragma warning disable CS0414
     [SerializeField]
     private bool m_Expanded;
-#pragma warning restore CS0414
+
+    private readonly List<GameObject> shownItems = new List<GameObject>();
 
     public event System.Action OnSelectedItemChange;
 
@@ -32,6 +32,24 @@ public class tk2dUIDropDownMenu : MonoBehaviour
     {
         get { return m_Index; }
         set { m_Index = value; }
+    }
+
+    private void Start()
+    {
+        if (dropDownButton != null)
+        {
+            dropDownButton.OnClick += () =>
+            {
+                if (m_Expanded)
+                {
+                    CollapseList();
+                }
+                else
+                {
+                    ExpandList();
+                }
+            };
+        }
     }
 
     public void SetSelectedItem()
@@ -48,6 +66,32 @@ public class tk2dUIDropDownMenu : MonoBehaviour
     public void CollapseList()
     {
         m_Expanded = false;
+        foreach (GameObject item in shownItems)
+        {
+            Destroy(item);
+        }
+        shownItems.Clear();
+    }
+
+    private void ExpandList()
+    {
+        m_Expanded = true;
+        for (int i = 0; i < ItemList.Count; i++)
+        {
+            int index = i;
+            GameObject go = new GameObject(ItemList[i].Replace(" ", ""));
+            go.transform.parent = transform;
+            go.transform.localPosition = new Vector3(0f, -0.4f * (i + 1), -0.5f);
+            go.AddComponent<BoxCollider>().size = new Vector3(2f, 0.4f, 0.1f);
+            go.AddComponent<tk2dTextMesh>().text = ItemList[i];
+            go.AddComponent<tk2dUIItem>().OnClick += () =>
+            {
+                m_Index = index;
+                SetSelectedItem();
+                CollapseList();
+            };
+            shownItems.Add(go);
+        }
     }
 
     private void ShowSelected()

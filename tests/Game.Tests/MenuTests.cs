@@ -98,4 +98,44 @@ public class MenuTests
         settings = JsonConvert.DeserializeObject<GameSettings>(File.ReadAllText(Path.Combine(host.DataFolder, "settings", "settings.dat")));
         Assert.Equal(0.2f, settings.MusicVolume, 3);
     }
+
+    // Settings pause the game while open (the walk to the Helm waits) and Close lets it go on.
+    [Fact]
+    public void SettingsPauseTheGameUntilClosed()
+    {
+        using var host = new HostProcess();
+        Saves.Write(host.DataFolder);
+        string[] shows = Saves.Shows(host.Run(Saves.Wake + "tap Helm; key Escape; wait 4; show; tap SettingsCloseButton; wait 4; show"));
+
+        Assert.Contains("camera: (-3.0, 1.2, -500.0) zoom 1.00", shows[0]);
+        Assert.Contains("camera: (1.6, 0.2, -500.0) zoom 1.40", shows[1]);
+    }
+
+    // The Video tab's drop-downs open to their items; a chosen resolution and display mode wait for Apply, which keeps them
+    // in the settings and PlayerPrefs for the next start, while Cancel puts back what was kept.
+    [Fact]
+    public void VideoDropDownsChooseWhatApplyKeepsAndCancelDrops()
+    {
+        using var host = new HostProcess();
+        Saves.Write(host.DataFolder);
+        const string Video = "wait 1; tap TitleSettingsButton; wait 0.5; tap VideoTab; wait 0.5; ";
+        string[] shows = Saves.Shows(host.Run(Video + "tap ResolutionDropdown; wait 0.5; show; tap 1920x1080; wait 0.5; show; tap ApplyButton; wait 0.5; "
+            + "tap DisplayModeDropdown; wait 0.5; tap Fullscreen; wait 0.5; tap ApplyButton; wait 0.5; tap SettingsCloseButton; wait 1"));
+
+        Assert.Contains("1280x720: 1280 x 720\n1920x1080: 1920 x 1080", shows[0]);
+        Assert.Contains("ApplyButtonText: Apply", shows[1]);
+        Assert.Contains("ResolutionSelected: 1920 x 1080", shows[1]);
+        Assert.DoesNotContain("1920x1080:", shows[1]);
+        GameSettings settings = JsonConvert.DeserializeObject<GameSettings>(File.ReadAllText(Path.Combine(host.DataFolder, "settings", "settings.dat")));
+        Assert.Equal(new[] { 1920, 1080, 1 }, new[] { settings.HorizontalRes, settings.VerticalRes, settings.DisplayMode });
+        string prefs = File.ReadAllText(Path.Combine(host.DataFolder, "PlayerPrefs.txt"));
+        Assert.Contains("Screenmanager Is Fullscreen mode=1", prefs);
+        Assert.Contains("Screenmanager Resolution Width=1920", prefs);
+
+        shows = Saves.Shows(host.Run(Video + "show; tap ParticleCountDropdown; wait 0.5; tap Low; wait 0.5; show; tap CancelButton; wait 0.5; show"));
+        Assert.Contains("ResolutionSelected: 1920 x 1080", shows[0]);
+        Assert.Contains("ParticleCountSelected: Low", shows[1]);
+        Assert.Contains("ParticleCountSelected: High", shows[2]);
+        Assert.Contains("SettingsCloseButtonText: Close", shows[2]);
+    }
 }
