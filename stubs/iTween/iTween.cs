@@ -326,18 +326,33 @@ public class iTween : MonoBehaviour
                 return;
             }
             clock = Math.Max(0.0, clock - delay);
-            if (!Begin())
-            {
-                return;
-            }
-            running = true;
-            Fire("onstart", false, null);
-            if (finished)
+            if (!BeginRunning())
             {
                 return;
             }
         }
         Step();
+    }
+
+    // A tween without delay takes its start values in its Start, before any tween moves anything in that frame.
+    private void Start()
+    {
+        if (args != null && delay <= 0f)
+        {
+            BeginRunning();
+        }
+    }
+
+    // False when the tween gave way to another or ended at its start.
+    private bool BeginRunning()
+    {
+        if (!Begin())
+        {
+            return false;
+        }
+        running = true;
+        Fire("onstart", false, null);
+        return !finished;
     }
 
     private void Step()

@@ -80,7 +80,7 @@ public class RunTests
         Assert.True(save.completedQuests.ContainsKey(4), "one shield match charges the shield to its maximum");
         Assert.True(save.TotalTilesSmashed > 0);
 
-        // After a mob falls to a sword and staff match the next thing in the corridor is a chest, and two key picks open it.
+        // Once the first mobs fall to sword and staff matches the next thing in the corridor is a chest, and a key match opens it.
         using var chest = new HostProcess();
         Saves.Write(chest.DataFolder, data =>
         {
@@ -88,7 +88,8 @@ public class RunTests
             Veteran(data);
             Recruit(data, 10);
         });
-        chest.Run(ToTheHelm + "; " + StartRun + "; wait 15; drag Tile_101 1.8 0; wait 8; drag Tile_97 -0.9 0; wait 4; drag Tile_156 4.5 0; wait 4; show; wait 80");
+        chest.Run(ToTheHelm + "; " + StartRun + "; wait 15; drag Tile_96 0 -1.8; wait 4; drag Tile_144 0.9 0; wait 4; drag Tile_114 0 2.7; wait 4; "
+            + "drag Tile_125 0 -1.8; wait 4; drag Tile_98 0 0.9; wait 84");
 
         Assert.Contains("Thats been deal with", chest.Log);
         Assert.Contains("got chest and loot", chest.Log);

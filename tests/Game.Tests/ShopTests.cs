@@ -25,7 +25,7 @@ public class ShopTests
         });
         string taps = string.Concat(Enumerable.Repeat("tap FirstTapper; ", 40));
         string[] shows = Saves.Shows(host.Run(Saves.Wake + "tap " + room + "; wait 6; tap FirstTapper; wait 0.5; show; "
-            + "tap UpgradeButton; wait 1; show; " + taps + "wait 5; show"));
+            + "tap UpgradeButton; wait 1; show; " + taps + "wait 5; show; tap ShopCloseButton; wait 2; show"));
 
         Assert.Contains("ShopHeader: " + header, shows[0]);
         Assert.Contains("UpgradeLine1: ", shows[0]);
@@ -33,6 +33,7 @@ public class ShopTests
         Assert.Contains("ItemName: ", shows[1]);
         Assert.NotEqual(Lines(shows[1], "Item"), Lines(shows[2], "Item")); // the item's name or lines swell to the upgrade
         Assert.Contains("ShopCloseButtonText: Back", shows[2]);
+        Assert.Contains("ShopWelcome: Anything Else?", shows[3]); // Back is on screen after the swell's shake
         PlayerData saved = Saves.Read(host, written);
         Assert.Equal(1000 - gold, saved.CurrentGold);
         Assert.Single(saved.tileUpgrades);

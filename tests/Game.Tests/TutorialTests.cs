@@ -47,17 +47,19 @@ public class TutorialTests
     // into a sword match goes on to tutorial 3; the first chest (4) and the first boss (5) stop the run to explain, and the
     // first loss (6) ends it; from then on the title goes on from the save.
     [Theory]
-    [InlineData(false, "wait 1; tap StartButton; wait 13; tap Character; wait 3; tap Helm; wait 12; tap StartRunButton; wait 16; show; "
-            + "drag Tile_9 2.7 0; wait 5; show; wait 24.5; drag Tile_1 3.6 0; wait 9; drag Tile_35 0 -3.6; wait 1.5; show; drag Tile_35 0 -3.6; wait 1.5; "
-            + "drag Tile_35 0 -3.6; wait 1.5; drag Tile_35 0 -3.6; wait 1.5; drag Tile_35 0 -3.6; wait 18; drag Tile_23 0 -0.9; wait 4.5; "
-            + "drag Tile_60 0.9 0; wait 7.5; drag Tile_0 0.9 0; wait 1.5; drag Tile_53 0.9 0; wait 1.5; drag Tile_73 0 -4.5; wait 7.5; "
-            + "drag Tile_92 0 -0.9; wait 9; drag Tile_61 5.4 0; wait 12; drag Tile_100 0 -4.5; wait 4.5; show; wait 43; show")]
+    [InlineData(false, "wait 1; tap StartButton; wait 13; tap Character; wait 3; tap Helm; wait 12; tap StartRunButton; wait 16; show; drag Tile_9 2.7 0; "
+            + "wait 5; show; drag Tile_24 0 2.7; wait 9; drag Tile_24 0 2.7; wait 9; drag Tile_24 0 2.7; wait 9; drag Tile_6 0 1.8; wait 9; "
+            + "show; drag Tile_36 0 1.8; wait 9; drag Tile_36 0 1.8; wait 9; drag Tile_1 3.6 0; wait 9; drag Tile_4 -2.7 0; wait 9; "
+            + "drag Tile_45 0 1.8; wait 9; drag Tile_0 0 1.8; wait 9; drag Tile_82 3.6 0; wait 9; drag Tile_50 3.6 0; wait 9; "
+            + "drag Tile_86 1.8 0; wait 9; drag Tile_10 0 0.9; wait 9; drag Tile_68 0 -0.9; wait 9; drag Tile_10 0 0.9; wait 9; show; "
+            + "drag Tile_43 0 1.8; wait 9; drag Tile_43 0 1.8; wait 9; drag Tile_43 0 1.8; wait 9; drag Tile_118 0 2.7; wait 9; show")]
     [InlineData(true, "wait 14; tap Character; wait 3; tap Helm; wait 12; tap StartRunButton; wait 16; show; drag Tile_12 3 0; wait 5; show; "
-            + "drag Tile_16 0 1; wait 9; drag Tile_16 0 1; wait 9; drag Tile_16 0 1; wait 9; drag Tile_23 0 2; wait 9; show; drag Tile_24 0 -1; wait 9; "
-            + "drag Tile_24 0 -1; wait 9; drag Tile_22 0 3; wait 9; drag Tile_32 0 1; wait 9; drag Tile_6 -1 0; wait 9; drag Tile_54 0 -1; wait 9; "
-            + "drag Tile_63 3 0; wait 9; drag Tile_26 0 4; wait 9; drag Tile_28 3 0; wait 9; drag Tile_51 -1 0; wait 9; drag Tile_10 0 1; wait 9; show; "
-            + "drag Tile_79 0 1; wait 9; drag Tile_79 0 1; wait 9; drag Tile_79 0 1; wait 9; drag Tile_111 0 2; wait 9; drag Tile_10 0 3; wait 9; "
-            + "drag Tile_103 -1 0; wait 14; show")]
+            + "drag Tile_16 0 1; wait 9; drag Tile_16 0 1; wait 9; drag Tile_16 0 1; wait 9; drag Tile_23 0 2; wait 9; show; drag Tile_22 0 4; "
+            + "wait 9; drag Tile_22 0 4; wait 9; drag Tile_32 0 2; wait 9; drag Tile_6 -1 0; wait 9; drag Tile_56 0 2; wait 9; drag Tile_29 0 3; "
+            + "wait 9; drag Tile_2 1 0; wait 9; drag Tile_18 0 2; wait 9; drag Tile_76 0 4; wait 9; drag Tile_0 0 2; wait 9; drag Tile_17 0 1; "
+            + "wait 9; drag Tile_51 0 2; wait 9; drag Tile_10 0 2; wait 9; drag Tile_89 0 3; wait 9; drag Tile_100 3 0; wait 9; "
+            + "drag Tile_17 0 2; wait 9; drag Tile_63 0 3; wait 9; drag Tile_103 0 1; wait 9; show; drag Tile_103 0 -3; wait 9; "
+            + "drag Tile_103 0 -3; wait 9; drag Tile_103 0 -3; wait 9; show")]
     public void FirstRunTeachesMatchingThenAChestAndTheBossAndEndsInTheFirstLoss(bool portrait, string commands)
     {
         using var host = new HostProcess();
@@ -81,10 +83,10 @@ public class TutorialTests
         Assert.True(saved.tutorialsViewed[2] && saved.tutorialsViewed[4] && saved.tutorialsViewed[5] && saved.tutorialsViewed[6]);
     }
 
-    // The run after Fortifier and Explorer are taken at the Helm: a crate's first item (8), the first segment (9, which only
-    // Explorer's run has) and the first shield match (11, once Fortifier is taken) each stop the run to explain.
+    // The run after Fortifier and Explorer are taken at the Helm: a crate's first item (8), the first shield match (11, once
+    // Fortifier is taken) and the first segment (9, which only Explorer's run has) each stop the run to explain.
     [Fact]
-    public void LaterRunExplainsCrateItemsSegmentsAndTheShield()
+    public void LaterRunExplainsCrateItemsTheShieldAndSegments()
     {
         using var host = new HostProcess();
         Saves.Write(host.DataFolder, d =>
@@ -96,12 +98,15 @@ public class TutorialTests
             RunTests.Veteran(d);
         });
         string[] shows = Saves.Shows(host.Run(Saves.Wake + "tap Helm; wait 5; tap AddQuestButton; wait 1; tap AddQuestButton; wait 1; tap StartRunButton; "
-            + "wait 8.5; drag Tile_241 0.9 0; wait 7.5; drag Tile_300 0 -4.5; wait 1.5; drag Tile_269 0 -3.6; wait 9; drag Tile_245 5.4 0; wait 8; show; "
-            + "wait 14; show; wait 27.5; drag Tile_301 0 -3.6; wait 3; drag Tile_314 4.5 0; wait 1.5; drag Tile_318 1.8 0; wait 3; show; wait 20"));
+            + "wait 8.5; drag Tile_270 0 0.9; wait 3; drag Tile_276 0 0.9; wait 3; drag Tile_240 -0.9 0; wait 3; show; drag Tile_241 0.9 0; "
+            + "wait 3; drag Tile_241 0.9 0; wait 3; drag Tile_241 0.9 0; wait 3; drag Tile_241 0.9 0; wait 3; drag Tile_264 0 0.9; wait 3; show; "
+            + "drag Tile_259 0 1.8; wait 3; drag Tile_259 0 1.8; wait 3; drag Tile_259 0 1.8; wait 3; drag Tile_259 0 1.8; wait 3; "
+            + "drag Tile_259 0 1.8; wait 3; drag Tile_259 0 1.8; wait 3; drag Tile_317 0 0.9; wait 3; drag Tile_307 3.6 0; wait 3; "
+            + "drag Tile_317 0 0.9; wait 3; drag Tile_270 0 0.9; wait 3; drag Tile_354 -1.8 0; wait 4.5; show; wait 20"));
 
         Assert.Contains("ZombieSays: Hey! There is something inside this", shows[0]);
-        Assert.Contains("SkeletonSays: Nice Work! If we last for long enough we'll enter the next", shows[1]);
-        Assert.Contains("ZombieSays: What's this big glowy thing?", shows[2]);
+        Assert.Contains("ZombieSays: What's this big glowy thing?", shows[1]);
+        Assert.Contains("SkeletonSays: Nice Work! If we last for long enough we'll enter the next", shows[2]);
         PlayerData saved = Saves.Read(host);
         Assert.True(saved.tutorialsViewed[8] && saved.tutorialsViewed[9] && saved.tutorialsViewed[11]);
     }
