@@ -40,6 +40,11 @@ public static class OverworldScene
         puncher.tag = "Puncher";
         puncher.GetComponent<Renderer>().enabled = false;
         Build.Particles(null, "MainWind");
+        // The best score of "10,000,000", above the ark's deck: hidden until SaveImporter finds import data.
+        TenMilCounter counter = Build.Add<TenMilCounter>(arkLoader.transform, "TenMilCounter", -4.5f, 2.6f, -1.5f);
+        counter.Sprite = Build.Sprite(counter.transform, "TenMilSprite", "TenMil");
+        counter.ScoreText = Build.Text(counter.transform, "ScoreText", "", 0f, 0.2f);
+        counter.FreedomText = Build.Text(counter.transform, "FreedomText", "Freedom", 0f, -0.3f);
         new GameObject("SaveImporter").AddComponent<SaveImporter>();
 
         SharedScene.BuildInitialiser();

@@ -3,7 +3,7 @@ using System.Text;
 using Xunit;
 
 // A save of "10,000,000" (imp.dat in its data folder, beside this game's "_ymbab" one) is joined into the player's BestImportData at the start:
-// the best of both is kept; an empty file changes nothing.
+// the best of both is kept, and its score shown on the ark; an empty file changes nothing.
 public class ImportTests
 {
     [Theory]
@@ -22,12 +22,13 @@ public class ImportTests
         string tenMillion = Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(host.DataFolder), "10000000")).FullName;
         File.WriteAllText(Path.Combine(tenMillion, "imp.dat"), Xor(imported, "Bob rode into town on a horse"));
 
-        host.Run("wait 1");
+        string output = host.Run("wait 1; show");
 
         TenMillionImportData best = Saves.Read(host).BestImportData;
         Assert.Equal(bestScore, best.BestAllTimeScore);
         Assert.Equal(bestAce, best.BestAceLevel);
         Assert.Equal(imported != "", best.DidExcalibur);
+        Assert.Contains("ScoreText: " + string.Join(" ", bestScore.ToString("00000000").ToCharArray()) + " \n", output);
     }
 
     private static string Xor(string text, string key)
