@@ -5,23 +5,6 @@ using Xunit;
 
 public class MenuTests
 {
-    // Until the first run ends (tutorial 6), every start begins at tutorial 1 again, on the same save.
-    [Fact]
-    public void FirstStartBeginsANewPlayerAndTheSecondGoesOnFromItsSave()
-    {
-        using var host = new HostProcess();
-        string first = host.Run("wait 1; show; tap StartButton; wait 13; tap Character; wait 3; tap Helm; wait 12");
-        Assert.Contains("StartButtonText: Begin", first);
-        PlayerData saved = Saves.Read(host);
-        Assert.True(saved.tutorialsViewed[7]);
-
-        string second = host.Run("wait 1; show");
-        Assert.Contains("StartButtonText: Begin", second);
-        Assert.Single(host.Saves);
-        Assert.True(Saves.Read(host).tutorialsViewed[7]);
-        Assert.Equal(saved.id, Saves.Read(host).id);
-    }
-
     [Fact]
     public void NewOnTheTitleWritesAFreshSaveOnConfirmAndCancelChangesNothing()
     {

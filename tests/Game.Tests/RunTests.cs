@@ -137,10 +137,11 @@ public class RunTests
         host.Run(ToTheHelm + "; " + StartRun + "; wait 15; drag Tile_101 1.8 0; wait 10; drag Tile_98 6.3 0; wait 4; show; wait 120; show");
 
         Assert.Contains("Going As!", host.Log);
-        Assert.True(host.Log.Contains("Removing flyer") || host.Log.Contains("Trap landed"), "the trap is disarmed or lands");
+        Assert.Contains("Ice Trap landed", host.Log);
         PlayerData save = Saves.Read(host);
-        Assert.Contains(save.discoveredLibraryEntries.Keys, entry => entry == "Sword Trap" || entry == "Ice Trap");
-        Assert.True(host.Log.Contains("Hammerhorn is full") || save.CurrentBackupAmount > 90, "the hammerhorn fills");
+        Assert.True(save.discoveredLibraryEntries["Ice Trap"]);
+        Assert.Contains("Hammerhorn is full", host.Log);
+        Assert.True(save.CurrentBackupAmount > 90, "the hammerhorn fills");
     }
 
     [Theory]

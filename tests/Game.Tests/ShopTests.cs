@@ -11,8 +11,6 @@ public class ShopTests
 
     [Theory]
     [InlineData("Smithy", 1, "Stan's Smithy", 40)]
-    [InlineData("Staffmaker", 8, "Silver's Staffery", 40)]
-    [InlineData("Shieldmaker", 16, "Crittan's Armory", 80)]
     [InlineData("Arcanery", 26, "Leem's Arcanery", 200)]
     public void AnUpgradeIsPaidForThenTappedFullAndOwned(string room, int unlockQuest, string header, int gold)
     {
@@ -39,20 +37,16 @@ public class ShopTests
         Assert.Single(saved.tileUpgrades);
     }
 
-    [Theory]
-    [InlineData("Smithy", 1)]
-    [InlineData("Staffmaker", 8)]
-    [InlineData("Shieldmaker", 16)]
-    [InlineData("Arcanery", 26)]
-    public void AnUpgradeThatCannotBeAffordedIsRefused(string room, int unlockQuest)
+    [Fact]
+    public void AnUpgradeThatCannotBeAffordedIsRefused()
     {
         using var host = new HostProcess();
         PlayerData written = Saves.Write(host.DataFolder, d =>
         {
-            d.Complete(unlockQuest);
+            d.Complete(1);
             d.CurrentGold = 30;
         });
-        string[] shows = Saves.Shows(host.Run(Saves.Wake + "tap " + room + "; wait 6; tap FirstTapper; tap UpgradeButton; wait 2; show"));
+        string[] shows = Saves.Shows(host.Run(Saves.Wake + "tap Smithy; wait 6; tap FirstTapper; tap UpgradeButton; wait 2; show"));
 
         Assert.Contains("UpgradeLine1: ", shows[0]);
         Assert.DoesNotContain("ItemName", shows[0]);

@@ -4,14 +4,15 @@ using Xunit;
 public class TutorialTests
 {
     // A new player: tutorial 7 when the camera comes down to the ark (after Begin in landscape, at once in portrait),
-    // then input is back, the character wakes and walks to the Helm, which runs tutorial 1.
+    // then input is back, the character wakes and walks to the Helm, which runs tutorial 1. Until the first run ends
+    // (tutorial 6), every start begins there again, on the same save. With no "10,000,000" import there is no score.
     [Theory]
     [InlineData(false)]
     [InlineData(true)]
     public void NewPlayerHearsTutorial07ThenTutorial01AtTheHelm(bool portrait)
     {
         using var host = new HostProcess();
-        string begin = portrait ? "wait 1" : "wait 1; tap StartButton";
+        string begin = portrait ? "wait 1" : "wait 1; show; tap StartButton";
         string output = host.Run(begin + "; wait 8; show; wait 5; tap Character; wait 3; tap Helm; wait 4; show; wait 8", portrait);
 
         Assert.Contains("ZombieSays: We can't cross the ocean in this thing", output);
@@ -20,6 +21,16 @@ public class TutorialTests
         PlayerData saved = Saves.Read(host);
         Assert.True(saved.tutorialsViewed[7]);
         Assert.True(saved.tutorialsViewed[1]);
+        Assert.DoesNotContain("ScoreText", output);
+
+        string second = host.Run("wait 1; show", portrait);
+        Assert.Single(host.Saves);
+        Assert.Equal(saved.id, Saves.Read(host).id);
+        if (!portrait)
+        {
+            Assert.Contains("StartButtonText: Begin", output);
+            Assert.Contains("StartButtonText: Begin", second);
+        }
     }
 
     // Back from the first run: the Helm holds Start Run until two quests are shown (tutorial 10), then marks it done.
