@@ -148,23 +148,22 @@ public static class Program
             tk2dCamera zoom = camera.GetComponent<tk2dCamera>();
             Console.WriteLine("camera: " + camera.transform.position + " zoom " + (zoom != null ? zoom.ZoomFactor : 1f).ToString("0.00", CultureInfo.InvariantCulture));
         }
-        TextMeshPro[] texts = UnityEngine.Object.FindObjectsOfType<TextMeshPro>();
+        ShowTexts<TextMeshPro>(text => text.color.a > 0f ? text.text : "");
+        ShowTexts<tk2dTextMesh>(mesh => mesh.text);
+    }
+
+    // Every active text of one kind whose renderer draws it, as `NAME: text`, oldest first.
+    private static void ShowTexts<T>(Func<T, string> visibleText) where T : Component
+    {
+        T[] texts = UnityEngine.Object.FindObjectsOfType<T>();
         Array.Reverse(texts);
-        foreach (TextMeshPro text in texts)
+        foreach (T text in texts)
         {
             Renderer renderer = text.GetComponent<Renderer>();
-            if ((renderer == null || renderer.enabled) && text.color.a > 0f && text.text != "")
+            string shown = visibleText(text);
+            if ((renderer == null || renderer.enabled) && shown != "")
             {
-                Console.WriteLine(text.name + ": " + text.text.Replace("\n", "\\n"));
-            }
-        }
-        tk2dTextMesh[] meshes = UnityEngine.Object.FindObjectsOfType<tk2dTextMesh>();
-        Array.Reverse(meshes);
-        foreach (tk2dTextMesh mesh in meshes)
-        {
-            if (mesh.GetComponent<Renderer>().enabled && mesh.text != "")
-            {
-                Console.WriteLine(mesh.name + ": " + mesh.text);
+                Console.WriteLine(text.name + ": " + shown.Replace("\n", "\\n"));
             }
         }
     }

@@ -35,7 +35,7 @@ public static partial class Prefabs
         Ark ark = PlayerLoop.Prefab("ArkLevel" + level).AddComponent<Ark>();
         Transform t = ark.transform;
         Build.Sprite(t, "Hull", "ArkHull" + level, -4.5f, -0.6f, 1f);
-        // Wide enough that portrait panning (1.4 in from each end) shows the first and last rooms whole.
+        // Wide enough to the stern that portrait panning (1.4 in from each end) shows Proe's room and the Bank whole.
         ark.MinExtents = new Vector3(-12.2f, -1f, 0f);
         ark.MaxExtents = new Vector3(3f, 3f, 0f);
         ark.IdealCameraPosition = new Vector3(-1f, 1.2f, -500f);

@@ -15,9 +15,6 @@ public class tk2dUIDropDownMenu : MonoBehaviour
     [SerializeField]
     private int m_Index;
 
-    [SerializeField]
-    private bool m_Expanded;
-
     private readonly List<GameObject> shownItems = new List<GameObject>();
 
     public event System.Action OnSelectedItemChange;
@@ -36,20 +33,17 @@ public class tk2dUIDropDownMenu : MonoBehaviour
 
     private void Start()
     {
-        if (dropDownButton != null)
+        dropDownButton.OnClick += () =>
         {
-            dropDownButton.OnClick += () =>
+            if (shownItems.Count > 0)
             {
-                if (m_Expanded)
-                {
-                    CollapseList();
-                }
-                else
-                {
-                    ExpandList();
-                }
-            };
-        }
+                CollapseList();
+            }
+            else
+            {
+                ExpandList();
+            }
+        };
     }
 
     public void SetSelectedItem()
@@ -65,7 +59,6 @@ public class tk2dUIDropDownMenu : MonoBehaviour
 
     public void CollapseList()
     {
-        m_Expanded = false;
         foreach (GameObject item in shownItems)
         {
             Destroy(item);
@@ -75,7 +68,6 @@ public class tk2dUIDropDownMenu : MonoBehaviour
 
     private void ExpandList()
     {
-        m_Expanded = true;
         for (int i = 0; i < ItemList.Count; i++)
         {
             int index = i;

@@ -73,12 +73,12 @@ public class MenuTests
         string output = host.Run("wait 1; tap StartButton; wait 5; key Escape; wait 0.5; show; tap SoundTab; drag MusicSliderThumb -1 0; drag SoundSliderThumb -0.5 0; tap SettingsCloseButton; wait 1; show");
         Assert.Contains("VersionText: 1.0.0", output);
         Assert.Single(output.Split('\n'), l => l.StartsWith("VersionText"));
-        GameSettings settings = JsonConvert.DeserializeObject<GameSettings>(File.ReadAllText(Path.Combine(host.DataFolder, "settings", "settings.dat")));
+        GameSettings settings = ReadSettings(host);
         Assert.Equal(0.2f, settings.MusicVolume, 3);
         Assert.Equal(0.75f, settings.SoundVolume, 3);
 
         host.Run("wait 1; tap StartButton; wait 5; key Escape; wait 0.5; tap SettingsCloseButton; wait 1");
-        settings = JsonConvert.DeserializeObject<GameSettings>(File.ReadAllText(Path.Combine(host.DataFolder, "settings", "settings.dat")));
+        settings = ReadSettings(host);
         Assert.Equal(0.2f, settings.MusicVolume, 3);
     }
 
@@ -109,7 +109,7 @@ public class MenuTests
         Assert.Contains("ApplyButtonText: Apply", shows[1]);
         Assert.Contains("ResolutionSelected: 1920 x 1080", shows[1]);
         Assert.DoesNotContain("1920x1080:", shows[1]);
-        GameSettings settings = JsonConvert.DeserializeObject<GameSettings>(File.ReadAllText(Path.Combine(host.DataFolder, "settings", "settings.dat")));
+        GameSettings settings = ReadSettings(host);
         Assert.Equal(new[] { 1920, 1080, 1 }, new[] { settings.HorizontalRes, settings.VerticalRes, settings.DisplayMode });
         string prefs = File.ReadAllText(Path.Combine(host.DataFolder, "PlayerPrefs.txt"));
         Assert.Contains("Screenmanager Is Fullscreen mode=1", prefs);
@@ -120,5 +120,10 @@ public class MenuTests
         Assert.Contains("ParticleCountSelected: Low", shows[1]);
         Assert.Contains("ParticleCountSelected: High", shows[2]);
         Assert.Contains("SettingsCloseButtonText: Close", shows[2]);
+    }
+
+    private static GameSettings ReadSettings(HostProcess host)
+    {
+        return JsonConvert.DeserializeObject<GameSettings>(File.ReadAllText(Path.Combine(host.DataFolder, "settings", "settings.dat")));
     }
 }
