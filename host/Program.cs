@@ -19,6 +19,9 @@ public static class Program
         bool portrait = Array.IndexOf(args, "--portrait") >= 0;
         Screen.width = portrait ? 720 : 1280;
         Screen.height = portrait ? 1280 : 720;
+        // As the Unity player does at its start, the display mode that the game last saved in PlayerPrefs.
+        string prefs = Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
+        Screen.fullScreen = File.Exists(prefs) && Array.IndexOf(File.ReadAllLines(prefs), "Screenmanager Is Fullscreen mode=1") >= 0;
 
         GameStart.AddScenes();
         PlayerLoop.Boot(0);

@@ -35,9 +35,9 @@ public static partial class Prefabs
         Ark ark = PlayerLoop.Prefab("ArkLevel" + level).AddComponent<Ark>();
         Transform t = ark.transform;
         Build.Sprite(t, "Hull", "ArkHull" + level, -4.5f, -0.6f, 1f);
-        // Wide enough to the stern that portrait panning (1.4 in from each end) shows Proe's room and the Bank whole.
+        // Wide enough that portrait panning (1.4 in from each end) shows Proe's room and the Bank whole, and the Helm after a row.
         ark.MinExtents = new Vector3(-12.2f, -1f, 0f);
-        ark.MaxExtents = new Vector3(3f, 3f, 0f);
+        ark.MaxExtents = new Vector3(4.2f, 3f, 0f);
         ark.IdealCameraPosition = new Vector3(-1f, 1.2f, -500f);
         ark.IdealCameraPosLandscapeMod = ark.SpecialCameraPosLandscapeMod = new Vector3(-2f, 0f, 0f);
         ark.SpecialCameraPosition = ark.IdealCameraPosition;

@@ -117,6 +117,7 @@ public class MenuTests
 
         shows = Saves.Shows(host.Run(Video + "show; tap ParticleCountDropdown; wait 0.5; tap Low; wait 0.5; show; tap CancelButton; wait 0.5; show"));
         Assert.Contains("ResolutionSelected: 1920 x 1080", shows[0]);
+        Assert.Contains("DisplayModeSelected: Fullscreen", shows[0]);
         Assert.Contains("ParticleCountSelected: Low", shows[1]);
         Assert.Contains("ParticleCountSelected: High", shows[2]);
         Assert.Contains("SettingsCloseButtonText: Close", shows[2]);

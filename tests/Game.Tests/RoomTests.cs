@@ -199,7 +199,7 @@ public class RoomTests
             d.HasTookFlight = true;
             d.CurrentGold = 1000;
         });
-        string[] shows = Saves.Shows(host.Run(Saves.Wake + ToStern + "tap Endless; wait 10; show; tap RestartButton; wait 0.2; show; tap RestartButton; wait 6; show", portrait));
+        string[] shows = Saves.Shows(host.Run(Saves.Wake + ToStern + "drag Tavern 3 0; wait 1; tap Endless; wait 10; show; tap RestartButton; wait 0.2; show; tap RestartButton; wait 6; show", portrait));
 
         Assert.DoesNotContain("ProeGoAway", shows[0]);
         Assert.Contains("RestartButtonText: Restart", shows[0]);

@@ -122,7 +122,7 @@ public class TutorialTests
         Assert.True(saved.tutorialsViewed[8] && saved.tutorialsViewed[9] && saved.tutorialsViewed[11]);
     }
 
-    // The first row to the next dungeon: tutorial 14 once the ark drifts back.
+    // The first row to the next dungeon: tutorial 14 once the ark drifts back; then a pan and the Helm offers the new dungeon's quests.
     [Theory]
     [InlineData(false)]
     [InlineData(true)]
@@ -134,9 +134,11 @@ public class TutorialTests
             d.Complete(1, 2, 3, 4, 5);
             d.tutorialsViewed.Remove(14);
         });
-        string output = host.Run(Saves.Wake + "tap Helm; wait 4; tap NextDungeonButton; wait 14; tap MapSprite; wait 12; show", portrait);
+        string output = host.Run(Saves.Wake + "tap Helm; wait 4; tap NextDungeonButton; wait 14; tap MapSprite; wait 12; show; "
+            + "drag Smithy -3 0; tap Helm; wait 6; tap AddQuestButton; wait 1; show", portrait);
 
         Assert.Contains("ZombieSays: We are going backwards.", output);
+        Assert.Contains("QuestTitle: The Idol", output);
         Assert.True(Saves.Read(host).tutorialsViewed[14]);
     }
 }
