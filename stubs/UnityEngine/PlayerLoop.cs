@@ -293,12 +293,17 @@ namespace UnityEngine
         {
             for (Transform t = b.transform; t != null; t = t.parent)
             {
-                if (toDestroy.Exists(d => d.Value <= Time.time && (ReferenceEquals(d.Key, t.gameObject) || (t == b.transform && ReferenceEquals(d.Key, b)))))
+                if (DueNow(t.gameObject))
                 {
                     return true;
                 }
             }
-            return false;
+            return DueNow(b);
+        }
+
+        private static bool DueNow(Object obj)
+        {
+            return toDestroy.Exists(d => d.Value <= Time.time && ReferenceEquals(d.Key, obj));
         }
 
         private static void DestroyDue()
