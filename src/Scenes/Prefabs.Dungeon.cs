@@ -224,7 +224,7 @@ public static partial class Prefabs
         arrow.LeftTelltale = Build.Sprite(t, "LeftTelltale", "ArrowTelltale", -1.5f, 0.4f);
         arrow.RightTelltale = Build.Sprite(t, "RightTelltale", "ArrowTelltale", 1.5f, 0.4f);
         arrow.hitParticles = Build.Particles(t, "ArrowHitParticles");
-        arrow.whiteOutMaterial = new Material();
+        arrow.whiteOutMaterial = new Material(Shader.Find("GUI/Text Shader"));
         return arrow;
     }
 
@@ -239,7 +239,7 @@ public static partial class Prefabs
         trigger.isTrigger = true;
         fireball.tailSystem = Build.Particles(fireball.transform, "FireballTail");
         fireball.destroyEffect = Build.Particles(fireball.transform, "FireballBurst");
-        fireball.whiteOutMaterial = new Material();
+        fireball.whiteOutMaterial = new Material(Shader.Find("GUI/Text Shader"));
         fireball._corridorFlashPrefab = CorridorFlash;
         return fireball;
     }
@@ -336,7 +336,7 @@ public static partial class Prefabs
         newLock.BottomFlash = Build.Sprite(newLock.BottomHalfSprite.transform, "LockBottomFlash", "Lock_Bottom", 0f, 0f, -0.01f);
         newLock.TopFlash.GetComponent<Renderer>().enabled = false;
         newLock.BottomFlash.GetComponent<Renderer>().enabled = false;
-        newLock.whiteoutMaterial = new Material();
+        newLock.whiteoutMaterial = new Material(Shader.Find("GUI/Text Shader"));
         return newLock;
     }
 

@@ -40,7 +40,23 @@ namespace UnityEngine
 
     public class Material : Object
     {
+        internal Material()
+        {
+        }
+
+        public Material(Shader shader)
+        {
+        }
+
         public Texture mainTexture { get; set; } = new Texture2D(1, 1, TextureFormat.ARGB32, false, false);
+    }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name)
+        {
+            return new Shader { name = name };
+        }
     }
 
     public class Texture : Object
