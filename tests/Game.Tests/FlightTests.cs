@@ -21,11 +21,12 @@ public class FlightTests
             }
         });
         string wind = string.Concat(Enumerable.Repeat("; tap WindButton", 120));
-        string output = host.Run("wait 1; tap StartButton; wait 6; tap Character; wait 3; tap Helm; wait 4; tap NextDungeonButton; wait 1; show; tap ConfirmGo; wait 90"
+        string output = host.Run("wait 1; tap StartButton; wait 6; tap Character; wait 3; tap Helm; wait 4; tap NextDungeonButton; wait 1; show; tap ConfirmGo; wait 90; show; wait 20"
             + wind + "; wait 85; show; tap RewindButton; wait 6; show", portrait);
         string rewound = output.Substring(output.LastIndexOf("scene: "));
 
         Assert.Contains("ConfirmGoText: Go", output);
+        Assert.DoesNotContain("WindButtonText", Saves.Shows(output)[1]); // one transit moves the ark, at a speed that only the dungeons raise
         Assert.Contains("CongratsLine: Congratulations", output);
         Assert.Contains("EndingLine: You recruited 2 Monsters", output);
         Assert.True(Saves.Read(host).HasTookFlight);

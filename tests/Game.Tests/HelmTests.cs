@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 // The Helm (DungeonSelectGui): the docked dungeon, its quests, rowing on and browsing after flight.
@@ -38,19 +39,22 @@ public class HelmTests
         using var host = new HostProcess();
         PlayerData written = Saves.Write(host.DataFolder, d =>
         {
-            d.Complete(1, 2, 3, 4, 5);
+            d.Complete(Enumerable.Range(1, 12).ToArray());
             d.DungeonsUnlocked.Add("Thicket");
+            d.SceneTimes[1] = 25 * 3600;
         });
-        string[] shows = Saves.Shows(host.Run(Saves.Wake + "tap Helm; wait 4; show; tap NextDungeonButton; wait 14; show; tap MapSprite; wait 12; show"));
+        string[] shows = Saves.Shows(host.Run(Saves.Wake + "tap Helm; wait 4; show; tap NextDungeonButton; wait 14; show; tap MapSprite; wait 12; show; "
+            + "tap Helm; wait 4; tap NextDungeonButton; wait 14; show"));
 
         Assert.Contains("AllQuestsComplete: All quests complete!", shows[0]);
         Assert.Contains("DungeonName: Pyramid", shows[0]);
-        Assert.Contains("MapTime2: 00:00", shows[1]);
+        Assert.Contains("MapTime2: 25:00", shows[1]); // a day and an hour at the Pyramid
         Assert.Contains("MapRecruitedCount: 2", shows[1]);
         Assert.Contains("MapMasts: Redwood Masts", shows[1]);
         Assert.Contains("DungeonName: Thicket", shows[1]);
         Assert.DoesNotContain("MapRecruited", shows[2]); // a tap and the map fades
-        Assert.Equal(2, Saves.Read(host, written).CurrentlyDockedAt);
+        Assert.Contains("DungeonName: Jail", shows[3]); // with the Thicket's quests done too, the next row goes one dungeon on
+        Assert.Equal(3, Saves.Read(host, written).CurrentlyDockedAt);
     }
 
     [Theory]
@@ -64,11 +68,12 @@ public class HelmTests
             d.HasTookFlight = true;
             d.CurrentlyDockedAt = 3;
         });
-        string[] shows = Saves.Shows(host.Run(Saves.Wake + "tap Helm; wait 4; show; tap NextDungeonButton; wait 1; show; "
+        string[] shows = Saves.Shows(host.Run(Saves.Wake + "tap Helm; wait 4; show; tap AddQuestButton; wait 1; tap NextDungeonButton; wait 1; show; "
             + "tap PreviousDungeonButton; wait 1; tap PreviousDungeonButton; wait 1; show", portrait));
 
         Assert.Contains("DungeonName: Jail", shows[0]);
         Assert.Contains("DungeonName: Clockwork Ruins", shows[1]);
+        Assert.DoesNotContain("QuestTitle", shows[1]); // the Jail's quest goes with the Jail
         Assert.Contains("DungeonName: Thicket", shows[2]);
         Assert.Equal(2, Saves.Read(host, written).CurrentlyDockedAt);
     }

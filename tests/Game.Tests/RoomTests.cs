@@ -95,6 +95,17 @@ public class RoomTests
         Assert.Contains(result.Value, shows[2]); // coming back shows what was decided
         PlayerData saved = Saves.Read(host, written);
         Assert.Equal(new[] { 900, 95, 100 }, new[] { saved.CurrentGold, saved.CurrentPower, saved.CurrentThought });
+
+        // As much power as gold: the power faction's share is its own, and here it gives one of its modifiers.
+        using var equal = new HostProcess();
+        Saves.Write(equal.DataFolder, d =>
+        {
+            d.Complete(51);
+            d.CurrentGold = 1000;
+            d.CurrentPower = 100;
+        });
+        string decided = equal.Run(Saves.Wake + "tap Priory; wait 8; tap OfferGoldButton; tap OfferPowerButton; wait 0.3; tap MakeOfferingButton; wait 8; show");
+        Assert.Contains("OfferingModifier: Bruisers", decided);
     }
 
     [Fact]

@@ -193,14 +193,14 @@ public class RunTests
         Assert.Equal(80, save.CurrentGold);
         Assert.Contains("Thicket", save.DungeonsUnlocked);
 
-        // A treasure: shocking (the Sewers' Zapper) opens a chest whose locks are slid off for 200 gold and a dust.
+        // A treasure: shocking (the Sewers' Zapper) opens a chest whose locks are slid off for 200 gold and a dust, once however often the slider is let go.
         using var sewers = new HostProcess();
         Saves.Write(sewers.DataFolder, data =>
         {
             DockAt(data, 5, 28);
             data.savedItems.Add(SpecialType.Spell_Shock);
         });
-        sewers.Run(ToTheHelm + "; " + StartRun + "; wait 4; tap Tile_288; wait 80; tap ReturnHomeButton; wait 3; drag TreasureSlider 3 0; wait 3; tap RewardReturnHomeButton; wait 4");
+        sewers.Run(ToTheHelm + "; " + StartRun + "; wait 4; tap Tile_288; wait 80; tap ReturnHomeButton; wait 3; drag TreasureSlider 3 0; drag TreasureSlider 3 0; wait 3; tap RewardReturnHomeButton; wait 4");
 
         PlayerData treasure = Saves.Read(sewers);
         Assert.True(treasure.completedQuests.ContainsKey(29));

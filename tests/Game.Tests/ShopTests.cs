@@ -128,9 +128,15 @@ public class ShopTests
     public void WithNoCapturedMobsTheBeastiarySaysSo()
     {
         using var host = new HostProcess();
-        Saves.Write(host.DataFolder, d => d.Complete(12));
-        string[] shows = Saves.Shows(host.Run(Saves.Wake + "tap Beastiary; wait 8; show"));
+        Saves.Write(host.DataFolder, d =>
+        {
+            d.Complete(12);
+            d.recruitedMobs.Clear();
+            d.capturedMobs.Clear();
+        });
+        string[] shows = Saves.Shows(host.Run(Saves.Wake + "tap Beastiary; wait 8; show; tap NextTeamButton; tap PreviousTeamButton; wait 1; show"));
 
         Assert.Contains("BeastiaryBlurb: There are no Monsters available. Capture some!", shows[0]);
+        Assert.Contains("BeastiaryBlurb: There are no Monsters available. Capture some!", shows[1]); // no team to turn to, and none is looked for forever
     }
 }

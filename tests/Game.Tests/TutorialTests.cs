@@ -4,7 +4,7 @@ using Xunit;
 public class TutorialTests
 {
     // A new player: tutorial 7 when the camera comes down to the ark (after Begin in landscape, at once in portrait),
-    // then input is back, the character wakes and walks to the Helm, which runs tutorial 1. Until the first run ends
+    // then input and panning are back, the character wakes and walks to the Helm, which runs tutorial 1. Until the first run ends
     // (tutorial 6), every start begins there again, on the same save. With no "10,000,000" import there is no score.
     [Theory]
     [InlineData(false)]
@@ -13,7 +13,8 @@ public class TutorialTests
     {
         using var host = new HostProcess();
         string begin = portrait ? "wait 1" : "wait 1; show; tap StartButton";
-        string output = host.Run(begin + "; wait 8; show; wait 5; tap Character; wait 3; tap Helm; wait 4; show; wait 8", portrait);
+        string pan = portrait ? "" : "drag River 3 0; show; drag River -3 0; ";
+        string output = host.Run(begin + "; wait 8; show; wait 5; " + pan + "tap Character; wait 3; tap Helm; wait 4; show; wait 8", portrait);
 
         Assert.Contains("ZombieSays: We can't cross the ocean in this thing", output);
         Assert.Contains("QuestTitle: A Single Step", output);
@@ -30,6 +31,9 @@ public class TutorialTests
         {
             Assert.Contains("StartButtonText: Begin", output);
             Assert.Contains("StartButtonText: Begin", second);
+            Assert.Contains("camera: (-4.8, 1.2, -500.0)", output);
+            Assert.Contains("LandscapeYMBAB", Saves.Shows(output)[0]);
+            Assert.DoesNotContain("LandscapeYMBAB", Saves.Shows(output)[1]); // the title's words go once the camera is down
         }
     }
 
