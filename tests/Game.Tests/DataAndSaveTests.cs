@@ -71,4 +71,21 @@ public class DataAndSaveTests
         Assert.False(repo.GetQuestByIndex(2).IsQuestComplete());
         Assert.Equal(repo.StanUnlockQuestID == 1, repo.IsThisRoomUnlocked("Stan"));
     }
+
+    [Fact]
+    public void ReloadingToAnotherSaveCompilesItsWeaponsAfresh()
+    {
+        InProcess.StartGame(InProcess.NewFolder());
+        ThePlayer player = ThePlayer.Get();
+        string plain = player.GetVisualLevelFor(TileType.Sword);
+        player.data.tileUpgrades["BMajor3"] = true;
+        player.data.tileUpgrades["SMajor3"] = true;
+        player.CompileSword();
+        player.CompileStaff();
+        Assert.NotEqual(plain, player.GetVisualLevelFor(TileType.Sword));
+
+        player.ReloadTo(new PlayerData());
+        Assert.Equal(plain, player.GetVisualLevelFor(TileType.Sword));
+        Assert.Equal(plain, player.GetVisualLevelFor(TileType.Staff));
+    }
 }

@@ -59,10 +59,11 @@ public class MenuTests
         Saves.Write(host.DataFolder);
         Assert.DoesNotContain("scene:", host.Run("wait 1; tap QuitButton; show"));
 
-        string output = host.Run("wait 1; tap StartButton; wait 5; key Escape; wait 0.5; tap QuitToDesktopButton; wait 0.2; show; tap ConfirmQuit; show");
+        string output = host.Run("wait 1; tap StartButton; wait 5; key Escape; wait 0.5; tap QuitToDesktopButton; wait 0.2; tap CancelQuit; wait 0.2; "
+            + "tap QuitToDesktopButton; wait 0.2; show; tap ConfirmQuit; show");
         Assert.Single(output.Split('\n'), l => l.StartsWith("scene:"));
         Assert.Contains("ConfirmQuitText: Quit", output);
-        Assert.True(Saves.Read(host).SceneTimes.ContainsKey(1));
+        Assert.InRange(Saves.Read(host).SceneTimes[1], 6f, 8f); // the time on the ark, counted once at the confirmed quit
     }
 
     [Fact]
@@ -116,11 +117,18 @@ public class MenuTests
         Assert.Contains("Screenmanager Resolution Width=1920", prefs);
 
         shows = Saves.Shows(host.Run(Video + "show; tap ParticleCountDropdown; wait 0.5; tap Low; wait 0.5; show; tap CancelButton; wait 0.5; show"));
-        Assert.Contains("ResolutionSelected: 1920 x 1080", shows[0]);
+        Assert.Contains("ResolutionSelected: 1280 x 720", shows[0]); // the screen the game runs on
         Assert.Contains("DisplayModeSelected: Fullscreen", shows[0]);
         Assert.Contains("ParticleCountSelected: Low", shows[1]);
         Assert.Contains("ParticleCountSelected: High", shows[2]);
         Assert.Contains("SettingsCloseButtonText: Close", shows[2]);
+
+        // A screen change waits for Apply however many other settings change after it.
+        host.Run(Video + "tap DisplayModeDropdown; wait 0.5; tap Windowed; wait 0.5; tap ResolutionDropdown; wait 0.5; tap 1120x700; wait 0.5; "
+            + "tap ShaderEffectsDropdown; wait 0.5; tap Off; wait 0.5; tap ParticleCountDropdown; wait 0.5; tap Low; wait 0.5; tap ApplyButton; wait 0.5");
+        prefs = File.ReadAllText(Path.Combine(host.DataFolder, "PlayerPrefs.txt"));
+        Assert.Contains("Screenmanager Is Fullscreen mode=0", prefs);
+        Assert.Contains("Screenmanager Resolution Width=1120", prefs);
     }
 
     private static GameSettings ReadSettings(HostProcess host)
