@@ -1,5 +1,0 @@
-using System.Collections.Generic;
-
-public class eeQueue<T> : Queue<T>
-{
-}
