@@ -34,7 +34,7 @@ public partial class TwentyEndLevel {
 		// The quests we took in, passed or failed.
 		int index = 0;
 		foreach (Quest q in CurrentDungeon.CurrentlyIncludedQuests) {
-			SingleQuestPanel panel = (SingleQuestPanel)Instantiate(PrefabManager.Get().SingleQuestPanel);
+			SingleQuestPanel panel = Instantiate(PrefabManager.Get().SingleQuestPanel);
 			panel.transform.parent = transform;
 			panel.transform.localPosition = new Vector3(offscreenAmount, -0.8f - 1.2f * index, -0.1f);
 			panel.GetComponent<Collider>().enabled = false;
