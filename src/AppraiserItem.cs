@@ -23,7 +23,7 @@ public class AppraiserItem : MonoBehaviour
 	{
 		ItemName.SetText(item.LootName);
 		ItemName.colorGradient = Helpers.GetGradientForRarity(item.Rarity);
-		ShowValue(GoldValue, CurrencyType.Gold, Convert.ToInt32((float)item.GoldValue * 1.35f));
+		ShowValue(GoldValue, CurrencyType.Gold, Convert.ToInt32(item.GoldValue * 1.35f));
 		ShowValue(PowerValue, CurrencyType.Power, item.PowerValue);
 		ShowValue(ThoughtValue, CurrencyType.Thought, item.ThoughtValue);
 		ShowValue(DustValue, CurrencyType.Dust, item.DustValue);
