@@ -14,7 +14,7 @@ public partial class RewardAnimationScreen {
 
 		int index = 0;
 		foreach (KeyValuePair<CurrencyType, int> treasure in currentQuest.GetAdditionalRewards()) {
-			ItemNotification currencyAdd = (ItemNotification) Instantiate(PrefabManager.Get().ItemNotificationPrefab);
+			ItemNotification currencyAdd = Instantiate(PrefabManager.Get().ItemNotificationPrefab);
 			currencyAdd.transform.parent = rewardSprite.transform;
 			currencyAdd.transform.localPosition = Vector3.zero;
 			currencyAdd.transform.Translate(0, 0, -1 + -0.1f * index);
