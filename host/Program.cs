@@ -17,11 +17,13 @@ public static class Program
         Application.persistentDataPath = Path.GetFullPath(data);
         Directory.CreateDirectory(Application.persistentDataPath);
         bool portrait = Array.IndexOf(args, "--portrait") >= 0;
-        Screen.width = portrait ? 720 : 1280;
-        Screen.height = portrait ? 1280 : 720;
-        // As the Unity player does at its start, the display mode that the game last saved in PlayerPrefs.
+        // As the Unity player does at its start, the window and display mode that the game last saved in PlayerPrefs,
+        // else the game's own default window; portrait plays on a phone's screen.
         string prefs = Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
-        Screen.fullScreen = File.Exists(prefs) && Array.IndexOf(File.ReadAllLines(prefs), "Screenmanager Is Fullscreen mode=1") >= 0;
+        string[] saved = File.Exists(prefs) ? File.ReadAllLines(prefs) : new string[0];
+        Screen.width = portrait ? 720 : Saved(saved, "Screenmanager Resolution Width", 1120);
+        Screen.height = portrait ? 1280 : Saved(saved, "Screenmanager Resolution Height", 700);
+        Screen.fullScreen = Array.IndexOf(saved, "Screenmanager Is Fullscreen mode=1") >= 0;
 
         GameStart.AddScenes();
         PlayerLoop.Boot(0);
@@ -169,6 +171,12 @@ public static class Program
                 Console.WriteLine(text.name + ": " + shown.Replace("\n", "\\n"));
             }
         }
+    }
+
+    private static int Saved(string[] saved, string key, int otherwise)
+    {
+        string line = Array.Find(saved, l => l.StartsWith(key + "="));
+        return line != null ? int.Parse(line.Substring(key.Length + 1), CultureInfo.InvariantCulture) : otherwise;
     }
 
     private static float Number(string word)

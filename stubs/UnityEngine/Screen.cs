@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Screen (Unity engine): the size the host gives, landscape 1280x720 unless it says otherwise.
+// Stand-in for UnityEngine.Screen (Unity engine): the size the host gives.
 namespace UnityEngine
 {
     public struct Resolution

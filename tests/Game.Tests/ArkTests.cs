@@ -26,7 +26,7 @@ public class ArkTests
         Saves.Write(host.DataFolder);
         string output = host.Run(Continue + "drag River 3 0; show; drag River -30 0; show; wheel 5; show; pinch -300; show");
 
-        Assert.Equal(new[] { "(-4.8, 1.2, -500.0) zoom 1.00", "(1.8, 1.2, -500.0) zoom 1.00", "(0.2, 1.1, -500.0) zoom 1.75", "(0.2, 1.1, -500.0) zoom 1.15" },
+        Assert.Equal(new[] { "(-5.2, 1.2, -500.0) zoom 1.00", "(2.6, 1.2, -500.0) zoom 1.00", "(1.0, 1.1, -500.0) zoom 1.75", "(1.0, 1.1, -500.0) zoom 1.15" },
             Lines(output, "camera: "));
     }
 

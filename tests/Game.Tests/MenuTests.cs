@@ -95,8 +95,19 @@ public class MenuTests
         Assert.Contains("camera: (1.6, 0.2, -500.0) zoom 1.40", shows[1]);
     }
 
+    // A first start plays in the game's own default window, which the Video tab shows with nothing to apply.
+    [Fact]
+    public void AFirstStartsSettingsOpenOnTheDefaultWindowWithClose()
+    {
+        using var host = new HostProcess();
+        string output = host.Run("wait 1; tap TitleSettingsButton; wait 0.5; tap VideoTab; wait 0.5; show");
+        Assert.Contains("ResolutionSelected: 1120 x 700", output);
+        Assert.Contains("SettingsCloseButtonText: Close", output);
+        Assert.DoesNotContain("ApplyButtonText", output);
+    }
+
     // The Video tab's drop-downs open to their items; a chosen resolution and display mode wait for Apply, which keeps them
-    // in the settings and PlayerPrefs for the next start, while Cancel puts back what was kept.
+    // in the settings and PlayerPrefs, where the next start finds its window, while Cancel puts back what was kept.
     [Fact]
     public void VideoDropDownsChooseWhatApplyKeepsAndCancelDrops()
     {
@@ -104,24 +115,26 @@ public class MenuTests
         Saves.Write(host.DataFolder);
         const string Video = "wait 1; tap TitleSettingsButton; wait 0.5; tap VideoTab; wait 0.5; ";
         string[] shows = Saves.Shows(host.Run(Video + "tap ResolutionDropdown; wait 0.5; show; tap 1920x1080; wait 0.5; show; tap ApplyButton; wait 0.5; "
-            + "tap DisplayModeDropdown; wait 0.5; tap Fullscreen; wait 0.5; tap ApplyButton; wait 0.5; tap SettingsCloseButton; wait 1"));
+            + "tap SettingsCloseButton; wait 1"));
 
         Assert.Contains("1280x720: 1280 x 720\n1920x1080: 1920 x 1080", shows[0]);
         Assert.Contains("ApplyButtonText: Apply", shows[1]);
         Assert.Contains("ResolutionSelected: 1920 x 1080", shows[1]);
         Assert.DoesNotContain("1920x1080:", shows[1]);
+        Assert.Contains("Screenmanager Resolution Width=1920", File.ReadAllText(Path.Combine(host.DataFolder, "PlayerPrefs.txt")));
+
+        shows = Saves.Shows(host.Run(Video + "show; tap ParticleCountDropdown; wait 0.5; tap Low; wait 0.5; show; tap CancelButton; wait 0.5; show; "
+            + "tap DisplayModeDropdown; wait 0.5; tap Fullscreen; wait 0.5; tap ApplyButton; wait 0.5"));
+        Assert.Contains("ResolutionSelected: 1920 x 1080", shows[0]); // the window the next start opens
+        Assert.Contains("SettingsCloseButtonText: Close", shows[0]);
+        Assert.Contains("ParticleCountSelected: Low", shows[1]);
+        Assert.Contains("ParticleCountSelected: High", shows[2]);
+        Assert.Contains("SettingsCloseButtonText: Close", shows[2]);
         GameSettings settings = ReadSettings(host);
         Assert.Equal(new[] { 1920, 1080, 1 }, new[] { settings.HorizontalRes, settings.VerticalRes, settings.DisplayMode });
         string prefs = File.ReadAllText(Path.Combine(host.DataFolder, "PlayerPrefs.txt"));
         Assert.Contains("Screenmanager Is Fullscreen mode=1", prefs);
         Assert.Contains("Screenmanager Resolution Width=1920", prefs);
-
-        shows = Saves.Shows(host.Run(Video + "show; tap ParticleCountDropdown; wait 0.5; tap Low; wait 0.5; show; tap CancelButton; wait 0.5; show"));
-        Assert.Contains("ResolutionSelected: 1280 x 720", shows[0]); // the screen the game runs on
-        Assert.Contains("DisplayModeSelected: Fullscreen", shows[0]);
-        Assert.Contains("ParticleCountSelected: Low", shows[1]);
-        Assert.Contains("ParticleCountSelected: High", shows[2]);
-        Assert.Contains("SettingsCloseButtonText: Close", shows[2]);
 
         // A screen change waits for Apply however many other settings change after it.
         host.Run(Video + "tap DisplayModeDropdown; wait 0.5; tap Windowed; wait 0.5; tap ResolutionDropdown; wait 0.5; tap 1120x700; wait 0.5; "

@@ -31,7 +31,7 @@ public class TutorialTests
         {
             Assert.Contains("StartButtonText: Begin", output);
             Assert.Contains("StartButtonText: Begin", second);
-            Assert.Contains("camera: (-4.8, 1.2, -500.0)", output);
+            Assert.Contains("camera: (-5.2, 1.2, -500.0)", output);
             Assert.Contains("LandscapeYMBAB", Saves.Shows(output)[0]);
             Assert.DoesNotContain("LandscapeYMBAB", Saves.Shows(output)[1]); // the title's words go once the camera is down
         }
