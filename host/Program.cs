@@ -23,7 +23,7 @@ public static class Program
         string[] saved = File.Exists(prefs) ? File.ReadAllLines(prefs) : new string[0];
         Screen.width = portrait ? 720 : Saved(saved, "Screenmanager Resolution Width", 1120);
         Screen.height = portrait ? 1280 : Saved(saved, "Screenmanager Resolution Height", 700);
-        Screen.fullScreen = Array.IndexOf(saved, "Screenmanager Is Fullscreen mode=1") >= 0;
+        Screen.fullScreen = Saved(saved, "Screenmanager Is Fullscreen mode", 0) == 1;
 
         GameStart.AddScenes();
         PlayerLoop.Boot(0);
