@@ -136,9 +136,11 @@ public class MenuTests
         Assert.Contains("Screenmanager Is Fullscreen mode=1", prefs);
         Assert.Contains("Screenmanager Resolution Width=1920", prefs);
 
-        // A screen change waits for Apply however many other settings change after it.
-        host.Run(Video + "tap DisplayModeDropdown; wait 0.5; tap Windowed; wait 0.5; tap ResolutionDropdown; wait 0.5; tap 1120x700; wait 0.5; "
-            + "tap ShaderEffectsDropdown; wait 0.5; tap Off; wait 0.5; tap ParticleCountDropdown; wait 0.5; tap Low; wait 0.5; tap ApplyButton; wait 0.5");
+        // The next start keeps the applied window and display mode; a screen change waits for Apply however many other settings change after it.
+        shows = Saves.Shows(host.Run(Video + "show; tap DisplayModeDropdown; wait 0.5; tap Windowed; wait 0.5; tap ResolutionDropdown; wait 0.5; tap 1120x700; wait 0.5; "
+            + "tap ShaderEffectsDropdown; wait 0.5; tap Off; wait 0.5; tap ParticleCountDropdown; wait 0.5; tap Low; wait 0.5; tap ApplyButton; wait 0.5"));
+        Assert.Contains("ResolutionSelected: 1920 x 1080", shows[0]);
+        Assert.Contains("DisplayModeSelected: Fullscreen", shows[0]);
         prefs = File.ReadAllText(Path.Combine(host.DataFolder, "PlayerPrefs.txt"));
         Assert.Contains("Screenmanager Is Fullscreen mode=0", prefs);
         Assert.Contains("Screenmanager Resolution Width=1120", prefs);
