@@ -115,21 +115,21 @@ public class MenuTests
         Saves.Write(host.DataFolder);
         const string Video = "wait 1; tap TitleSettingsButton; wait 0.5; tap VideoTab; wait 0.5; ";
         string[] shows = Saves.Shows(host.Run(Video + "tap ResolutionDropdown; wait 0.5; show; tap 1920x1080; wait 0.5; show; tap ApplyButton; wait 0.5; "
-            + "tap SettingsCloseButton; wait 1"));
+            + "tap ParticleCountDropdown; wait 0.5; tap Low; wait 0.5; show; tap CancelButton; wait 0.5; show; tap SettingsCloseButton; wait 1"));
 
         Assert.Contains("1280x720: 1280 x 720\n1920x1080: 1920 x 1080", shows[0]);
         Assert.Contains("ApplyButtonText: Apply", shows[1]);
         Assert.Contains("ResolutionSelected: 1920 x 1080", shows[1]);
         Assert.DoesNotContain("1920x1080:", shows[1]);
         Assert.Contains("Screenmanager Resolution Width=1920", File.ReadAllText(Path.Combine(host.DataFolder, "PlayerPrefs.txt")));
+        Assert.Contains("ParticleCountSelected: Low", shows[2]);
+        Assert.Contains("ParticleCountSelected: High", shows[3]);
+        Assert.Contains("SettingsCloseButtonText: Close", shows[3]);
+        Assert.Equal(2, ReadSettings(host).ParticleCount);
 
-        shows = Saves.Shows(host.Run(Video + "show; tap ParticleCountDropdown; wait 0.5; tap Low; wait 0.5; show; tap CancelButton; wait 0.5; show; "
-            + "tap DisplayModeDropdown; wait 0.5; tap Fullscreen; wait 0.5; tap ApplyButton; wait 0.5"));
+        shows = Saves.Shows(host.Run(Video + "show; tap DisplayModeDropdown; wait 0.5; tap Fullscreen; wait 0.5; tap ApplyButton; wait 0.5"));
         Assert.Contains("ResolutionSelected: 1920 x 1080", shows[0]); // the window the next start opens
         Assert.Contains("SettingsCloseButtonText: Close", shows[0]);
-        Assert.Contains("ParticleCountSelected: Low", shows[1]);
-        Assert.Contains("ParticleCountSelected: High", shows[2]);
-        Assert.Contains("SettingsCloseButtonText: Close", shows[2]);
         GameSettings settings = ReadSettings(host);
         Assert.Equal(new[] { 1920, 1080, 1 }, new[] { settings.HorizontalRes, settings.VerticalRes, settings.DisplayMode });
         string prefs = File.ReadAllText(Path.Combine(host.DataFolder, "PlayerPrefs.txt"));
